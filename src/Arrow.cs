@@ -452,7 +452,7 @@ public class Arrow : ArrowModelShow {
 			Vy_lastFrame=g*t2;
 
 			// 57.29578 converts radians to degrees.
-			lastFrameAngle=57.29578f*Mathf.Tan(Vy_lastFrame/(temVelocity*Mathf.Cos(Mathf.Deg2Rad*angle)));
+			lastFrameAngle=57.29578f*Mathf.Atan(Vy_lastFrame/(temVelocity*Mathf.Cos(Mathf.Deg2Rad*angle)));
 
 		} else {
 			angle=transform.eulerAngles.x;

@@ -13,7 +13,7 @@ public class ChallengeModeRateBtn : MonoBehaviour {
         PlayerPrefs.SetInt("HadRated", 1);
         // Every click adds 2000 coins; nothing here checks the HadRated flag first, so repeat
         // clicks keep adding.
-        GameDate.goldCount += 2000;
+        GameDate.saveGoldCount(GameDate.goldCount + 2000);
         // Only labels tagged goldCountLabel are refreshed; untagged coin displays keep the old
         // value.
         GameObject[] goldCountLabels = GameObject.FindGameObjectsWithTag("goldCountLabel");

@@ -116,23 +116,23 @@ public class GameDate
     public const int Daoju_LightingOfWoodLock_DefaultValue = 0;
     public static bool daoju_lightingOfWoodLock;
 
-    public const string Daoju_Daoju3Lock_Name = "Archery_lightingofWood";
+    public const string Daoju_Daoju3Lock_Name = "Archery_daoju3";
     public const int Daoju_Daoju3Lock_DefaultValue = 0;
     public static bool daoju_Daoju3Lock;
 
-    public const string Daoju_Daoju4Lock_Name = "Archery_lightingofWood";
+    public const string Daoju_Daoju4Lock_Name = "Archery_daoju4";
     public const int Daoju_Daoju4Lock_DefaultValue = 0;
     public static bool daoju_Daoju4Lock;
 
-    public const string Daoju_Daoju5Lock_Name = "Archery_lightingofWood";
+    public const string Daoju_Daoju5Lock_Name = "Archery_daoju5";
     public const int Daoju_Daoju5Lock_DefaultValue = 0;
     public static bool daoju_Daoju5Lock;
 
-    public const string Daoju_Daoju6Lock_Name = "Archery_lightingofWood";
+    public const string Daoju_Daoju6Lock_Name = "Archery_daoju6";
     public const int Daoju_Daoju6Lock_DefaultValue = 0;
     public static bool daoju_Daoju6Lock;
 
-    public const string Daoju_Daoju7Lock_Name = "Archery_lightingofWood";
+    public const string Daoju_Daoju7Lock_Name = "Archery_daoju7";
     public const int Daoju_Daoju7Lock_DefaultValue = 0;
     public static bool daoju_Daoju7Lock;
 

@@ -1889,7 +1889,7 @@ public class UI_playing : MonoBehaviour {
 		RecoverTwoCameraState();
 		Advertisement.Instance.ShowRateApp();
 		PlayerPrefs.SetInt("HadRated", 1);
-		GameDate.goldCount += 2000;
+		GameDate.saveGoldCount(GameDate.goldCount + 2000);
 		goldLabel.text = GameDate.goldCount.ToString();
 	}
 	

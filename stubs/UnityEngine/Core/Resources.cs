@@ -1,0 +1,118 @@
+// Stand-in for Unity's UnityEngine.Resources, TextAsset, Debug and GUI (engine not available here): Resources.Load
+// finds text files under a Resources/ folder and prefabs the host registered; Debug writes to Host.Log.
+using System;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		string m_text = "";
+		byte[] m_bytes = new byte[0];
+		public TextAsset() { }
+		public TextAsset(string text) { m_text = text ?? ""; m_bytes = Encoding.UTF8.GetBytes(m_text); }
+		internal TextAsset(string text, byte[] bytes) { m_text = text; m_bytes = bytes; }
+		public string text { get { return m_text; } }
+		public byte[] bytes { get { return m_bytes; } }
+		public override string ToString() { return m_text; }
+	}
+
+	public static class Resources
+	{
+		static string s_root;
+
+		// the Resources/ folder next to the program or in a parent directory
+		internal static string Root
+		{
+			get
+			{
+				if (s_root != null) return s_root;
+				for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
+				{
+					string p = Path.Combine(d.FullName, "Resources");
+					if (Directory.Exists(p)) { s_root = p; break; }
+				}
+				return s_root;
+			}
+		}
+
+		public static Object Load(string path) { return Load(path, typeof(Object)); }
+		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			if (path == null) return null;
+			Type type = systemTypeInstance ?? typeof(Object);
+			if (type.IsAssignableFrom(typeof(GameObject)))
+			{
+				GameObject g = Engine.Template(path);
+				if ((object)g != null) return g;
+			}
+			if (type.IsAssignableFrom(typeof(TextAsset)))
+			{
+				TextAsset t = LoadText(path);
+				if ((object)t != null) return t;
+			}
+			// a texture with nothing behind it is a blank texture
+			if (typeof(Texture).IsAssignableFrom(type) && !type.IsAbstract)
+			{
+				Object o = (Object)Activator.CreateInstance(type == typeof(Texture) ? typeof(Texture2D) : type, true);
+				o.name = Path.GetFileName(path);
+				return o;
+			}
+			return null;
+		}
+
+		static TextAsset LoadText(string path)
+		{
+			string root = Root;
+			if (root == null) return null;
+			string full = Path.Combine(root, path.Replace('/', Path.DirectorySeparatorChar));
+			string dir = Path.GetDirectoryName(full), name = Path.GetFileName(full);
+			if (!Directory.Exists(dir)) return null;
+			string[] files = Directory.GetFiles(dir, name + ".*");
+			Array.Sort(files, StringComparer.Ordinal);
+			foreach (string f in files)
+			{
+				if (Path.GetFileNameWithoutExtension(f) != name || f.EndsWith(".meta")) continue;
+				byte[] bytes = File.ReadAllBytes(f);
+				TextAsset t = new TextAsset(File.ReadAllText(f), bytes);
+				t.name = name;
+				return t;
+			}
+			return null;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets() { return AsyncOperation.Done(); }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Host.WriteLog(message == null ? "Null" : message.ToString()); }
+		public static void Log(object message, Object context) { Log(message); }
+		public static void LogWarning(object message) { Host.WriteLog("Warning: " + (message == null ? "Null" : message.ToString())); }
+		public static void LogWarning(object message, Object context) { LogWarning(message); }
+		public static void LogError(object message) { Host.WriteLog("Error: " + (message == null ? "Null" : message.ToString())); }
+		public static void LogError(object message, Object context) { LogError(message); }
+		public static void LogException(Exception exception) { Engine.LogException(exception, "LogException"); }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
+	}
+
+	// immediate-mode GUI: drawing is a no-op, state is kept
+	public static class GUI
+	{
+		public static Color color { get; set; } = Color.white;
+		public static int depth { get; set; }
+		public static void DrawTexture(Rect position, Texture image) { }
+		public static void Label(Rect position, string text) { }
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
+		{
+			return Mathf.Clamp(value, Math.Min(leftValue, rightValue), Math.Max(leftValue, rightValue));
+		}
+		internal static void Reset() { color = Color.white; depth = 0; }
+	}
+}
