@@ -37,25 +37,58 @@ public class Session : IDisposable
 	}
 
 	// A new process would start the game's statics afresh (GameDate, UI_playing.showWhichSceneLabel,
-	// the `instance` fields, ...). Tests run many sessions in one process, so each session clears
-	// them and runs the static initializers again.
+	// the `instance` fields, ...). Tests run many sessions in one process, so the first session
+	// keeps a copy of every static field right after the static initializers ran, and each
+	// session puts copies of those values back.
+	static List<KeyValuePair<FieldInfo, object>> initialStatics;
+
 	static void ResetGameStatics()
 	{
 		const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-		foreach (Type t in typeof(UI_playing).Assembly.GetTypes())
+		if (initialStatics == null)
 		{
-			if (t.Name.StartsWith("<") || t.IsGenericTypeDefinition || t.IsEnum || t.IsInterface
-				|| t.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false))
-				continue;
-			foreach (FieldInfo f in t.GetFields(flags))
+			initialStatics = new List<KeyValuePair<FieldInfo, object>>();
+			foreach (Type t in typeof(UI_playing).Assembly.GetTypes())
 			{
-				if (f.IsLiteral || f.IsInitOnly || f.Name.StartsWith("<"))
+				if (t.IsGenericTypeDefinition || t.IsInterface || t.IsEnum)
 					continue;
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
+				foreach (FieldInfo f in t.GetFields(flags))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						initialStatics.Add(new KeyValuePair<FieldInfo, object>(f, DeepCopy(f.GetValue(null), 0)));
 			}
-			if (t.TypeInitializer != null)
-				t.TypeInitializer.Invoke(null, null);
 		}
+		foreach (var kv in initialStatics)
+			kv.Key.SetValue(null, DeepCopy(kv.Value, 0));
+	}
+
+	static object DeepCopy(object v, int depth)
+	{
+		if (v == null || depth > 6)
+			return v;
+		Type t = v.GetType();
+		if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate || v is UnityEngine.Object || v is Type)
+			return v;
+		if (v is Array)
+		{
+			var a = (Array)((Array)v).Clone();
+			if (!t.GetElementType().IsPrimitive)
+				for (int i = 0; i < a.Length; i++)
+					a.SetValue(DeepCopy(a.GetValue(i), depth + 1), i);
+			return a;
+		}
+		if (v is System.Collections.IList && t.GetConstructor(Type.EmptyTypes) != null)
+		{
+			var l = (System.Collections.IList)Activator.CreateInstance(t);
+			foreach (object e in (System.Collections.IList)v)
+				l.Add(DeepCopy(e, depth + 1));
+			return l;
+		}
+		if (t.IsValueType)
+			return v;
+		// a plain object: a shallow member copy
+		MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+		return clone.Invoke(v, null);
 	}
 
 	public void Dispose()
@@ -116,9 +149,6 @@ public class Session : IDisposable
 					Frames(1);
 					return "";
 				case "wait": return Wait(words);
-				case "step":
-					Frames(words.Length > 1 ? int.Parse(words[1], CultureInfo.InvariantCulture) : 1);
-					return "";
 				case "show": return Show(rest);
 				case "prefs": return Prefs(rest);
 				case "scene": return Application.loadedLevelName;
@@ -258,12 +288,13 @@ public class Session : IDisposable
 			return "error: " + name + " does not take clicks (its collider is disabled)";
 
 		ClickWiring[] wirings = go.GetComponents<ClickWiring>();
+		string failure = null;
 		if (method == null)
 		{
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			foreach (ClickWiring w in wirings)
 				if (w != null && go != null)
-					Invoke(w, w.method, w.argument);
+					failure = failure ?? Invoke(w, w.method, w.argument);
 		}
 		else
 		{
@@ -272,33 +303,52 @@ public class Session : IDisposable
 				return "error: " + name + " has no handler " + method + (wirings.Length > 0
 					? " (wired: " + string.Join(", ", wirings.Select(w => w.method)) + ")" : "");
 			foreach (ClickWiring w in hits)
-				Invoke(w, method, arg ?? w.argument);
+				failure = failure ?? Invoke(w, method, arg ?? w.argument);
 		}
 		Frames(1);
-		return "";
+		return failure ?? "";
 	}
 
 	// Calls a wired handler. A null target means "the live singleton that has this method": scene
 	// objects cannot point into a prefab copy made at run time (e.g. the challenge level buttons
 	// and the UI_playing inside the instantiated UI Root (2D)), so the handler is looked up when
 	// clicked on the game types with a static `instance` field, e.g. UI_playing.instance.
-	static void Invoke(ClickWiring w, string method, string arg)
+	// Returns an error line, or null. An exception in the handler is logged as Unity would and the
+	// frame still runs.
+	static string Invoke(ClickWiring w, string method, string arg)
 	{
 		if (string.IsNullOrEmpty(method))
-			return;
+			return null;
 		object target = w.target;
 		if (w.target == null)
 			target = ResolveInstance(method);
 		if (target == null)
-			throw new InvalidOperationException("no live target for " + method);
+			return "error: no live target for " + method;
 		MethodInfo mi = FindMethod(target.GetType(), method, arg != null);
 		if (mi == null)
-			throw new MissingMethodException(target.GetType().Name + "." + method);
+			return "error: " + target.GetType().Name + " has no method " + method;
 		ParameterInfo[] ps = mi.GetParameters();
 		object[] args = new object[ps.Length];
-		if (ps.Length == 1)
-			args[0] = ConvertArg(arg ?? "", ps[0].ParameterType);
-		mi.Invoke(target, args);
+		try
+		{
+			if (ps.Length == 1)
+				args[0] = ConvertArg(arg ?? "", ps[0].ParameterType);
+		}
+		catch (Exception)
+		{
+			return "error: " + method + " takes " + ps[0].ParameterType.Name + ", not '" + arg + "'";
+		}
+		try
+		{
+			mi.Invoke(target, args);
+		}
+		catch (TargetInvocationException e)
+		{
+			Exception x = e.InnerException ?? e;
+			Debug.Log("Exception in " + target.GetType().Name + "." + method + ": " + x.GetType().Name + ": " + x.Message + "\n" + x.StackTrace);
+			return "error: " + target.GetType().Name + "." + method + " threw " + x.GetType().Name + ": " + x.Message;
+		}
+		return null;
 	}
 
 	static MethodInfo FindMethod(Type t, string name, bool withArg)

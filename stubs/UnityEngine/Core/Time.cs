@@ -11,7 +11,7 @@ namespace UnityEngine
 		internal static int s_frameCount;
 		internal static bool s_inFixed;
 		static float s_timeScale = 1f;
-		static float s_fixedDeltaTime = 0.02f;
+		static float s_fixedDeltaTime = -1f;   // below 0: Host.FixedStep
 
 		// latched at the start of each frame
 		internal static void BeginFrame()
@@ -27,15 +27,15 @@ namespace UnityEngine
 			s_frameCount = 0;
 			s_inFixed = false;
 			s_timeScale = 1f;
-			s_fixedDeltaTime = Host.FixedStep;
+			s_fixedDeltaTime = -1f;
 		}
 
-		public static float deltaTime { get { return s_inFixed ? s_fixedDeltaTime : s_deltaTime; } }
+		public static float deltaTime { get { return s_inFixed ? fixedDeltaTime : s_deltaTime; } }
 		public static float unscaledDeltaTime { get { return Host.FrameTime; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float fixedDeltaTime
 		{
-			get { return s_fixedDeltaTime; }
+			get { return s_fixedDeltaTime < 0f ? Host.FixedStep : s_fixedDeltaTime; }
 			set { s_fixedDeltaTime = Math.Max(value, 0.0001f); }
 		}
 		public static float time { get { return (float)s_time; } }
