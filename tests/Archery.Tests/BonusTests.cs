@@ -1,0 +1,111 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The tutorial and the bonus (gold) levels, played from the player as a user would.
+public class BonusTests
+{
+	// A prefs file with scene 0's bonus levels open and the first-play steps already seen.
+	static string BonusPrefs()
+	{
+		string path = Path.Combine(Path.GetTempPath(), "bonus-tests-" + Guid.NewGuid().ToString("N") + ".txt");
+		var lines = new List<string> { "Archery_firstPlay\ti\t1" };
+		for (int i = 1; i <= 7; i++)
+			lines.Add("GoldLevel_0_" + i + "_Unlock\ti\t1");
+		File.WriteAllLines(path, lines);
+		return path;
+	}
+
+	// Draw, hold the aim `up` frames with the finger 250 px above the touch point, let go.
+	static void Shoot(Session s, int up)
+	{
+		s.Do("touch 640 360");
+		for (int i = 0; i < up; i++)
+			s.Do("drag 640 610");
+		s.Do("release");
+		s.Do("wait 5");
+	}
+
+	[Fact]
+	public void TutorialShowsEachStepThenTheEndDialogAndReturnsToTheMenu()
+	{
+		using (Session s = new Session())
+		{
+			s.Do("wait 3");
+			s.Do("click Main_helpBtn");
+			s.Do("wait 3");
+			Assert.Equal("Scene1", s.Do("scene"));
+			// each overlay in turn: shown ones on, the others off
+			Assert.Equal("step_01 active=True text=\"\"", s.Do("show step_01"));
+			Assert.Equal("step_02 active=False text=\"\"", s.Do("show step_02"));
+			Assert.Equal("Archery_firstPlay not set", s.Do("prefs Archery_firstPlay"));
+			Assert.Equal("tutorialOverDialoge_offset active=False", s.Do("show tutorialOverDialoge_offset"));
+			s.Do("touch 640 360");
+			s.Do("release");
+			s.Do("wait 0.5");
+			Assert.Equal("step_01 active=False text=\"\"", s.Do("show step_01"));
+			Assert.Equal("step_02 active=True text=\"\"", s.Do("show step_02"));
+			Assert.Equal("step_03 active=False text=\"\"", s.Do("show step_03"));
+			s.Do("touch 640 360");
+			s.Do("drag 640 380");
+			Assert.Equal("step_02 active=False text=\"\"", s.Do("show step_02"));
+			Assert.Equal("step_03 active=True text=\"\"", s.Do("show step_03"));
+			for (int i = 0; i < 5; i++)
+				s.Do("drag 640 380");
+			s.Do("release");
+			s.Do("wait 5");
+			Assert.Equal("step_03 active=False text=\"\"", s.Do("show step_03"));
+			Assert.Equal("tutorialBlackBg active=False", s.Do("show tutorialBlackBg"));
+			Assert.Equal("Archery_firstPlay=1", s.Do("prefs Archery_firstPlay"));
+			Assert.Equal("tutorialOverDialoge_offset active=True", s.Do("show tutorialOverDialoge_offset"));
+			s.Do("click tutorialOver_closeBtn");
+			s.Do("wait 3");
+			Assert.Equal("Scene_UI", s.Do("scene"));
+			Assert.Equal("Main_normalBtn active=True", s.Do("show Main_normalBtn"));
+		}
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void BalloonLevelPaysGoldPerHitAndSavesItOnTheResultPanel()
+	{
+		string prefs = BonusPrefs();
+		try
+		{
+			using (Session s = new Session(prefs))
+			{
+				s.Do("wait 3");
+				s.Do("click Main_normalBtn");
+				s.Do("click Choose_NextBtn");
+				s.Do("click LevelBtn (104)");   // scene 0, bonus 4: balloons
+				s.Do("wait 3");
+				s.Do("touch 640 360");
+				s.Do("release");
+				s.Do("wait 0.5");
+				// every layout (O, X, grid) has a balloon on the centre line about 2.3 high at z 1
+				Shoot(s, 15);
+				string paid = s.Do("show goldGet_label");
+				Assert.Matches("text=\"(20|30|40)\"", paid);
+				string gold = paid.Substring(paid.IndexOf('"') + 1).TrimEnd('"');
+				// the same line again: that balloon is gone, the other arrows miss
+				for (int i = 0; i < 3; i++)
+					Shoot(s, 15);
+				Assert.Equal("goldLevelOver_coinsGet active=True text=\"" + gold + "\"", s.Do("show goldLevelOver_coinsGet"));
+				Assert.Equal("Archery_goldcount=" + gold, s.Do("prefs Archery_goldcount"));
+				Assert.Equal("Archery_FirstLevelBonusGet0_4_IsPassed=1", s.Do("prefs Archery_FirstLevelBonusGet0_4_IsPassed"));
+				// bonus 4 leads to level 16 (zero-based key 15)
+				Assert.Equal("Archery_level_Lock0_15=0", s.Do("prefs Archery_level_Lock0_15"));
+				s.Do("click goldLevel_menuBtn");
+				s.Do("wait 3");
+				Assert.Equal("Scene_UI", s.Do("scene"));
+			}
+			Assert.Empty(Host.Exceptions);
+		}
+		finally
+		{
+			File.Delete(prefs);
+		}
+	}
+}
