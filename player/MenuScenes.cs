@@ -273,8 +273,9 @@ public static class MenuScenes
 		Host.Add<QuitScene_yesBtn>(Node(quit, "QuitScene_yesBtn"));
 		Host.Add<QuitScene_noBtn>(Node(quit, "QuitScene_noBtn"));
 
-		// shop
-		GameObject shop = Node(panel, "ShopScene", false);
+		// shop: active in the scene, its content hidden; UI_playing.Awake opens a shop reached from a
+		// play scene by showing shop_notChange alone
+		GameObject shop = Node(panel, "ShopScene");
 		Node(shop, "shop_notChange", false);
 		Button<Shop_gongAnBtn>(copy, "Panel/ShopScene/shop_gong_an", true, true);
 		Button<Shop_jianAnBtn>(copy, "Panel/ShopScene/shop_jian_an", true, true);

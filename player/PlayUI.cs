@@ -74,6 +74,10 @@ internal static class PlayUI
 		// pause panels
 		GameObject pauseN = Panel("pause_offset_normalLevel", copy);
 		f["pause_offset_normalLevel"] = pauseN;
+		// the result/pause panels' black backgrounds start hidden in the scene
+		f["pause_blackbg"] = Node("pause_blackbg", copy, Vector3.zero, false);
+		f["passLevel_blackbg"] = Node("passLevel_blackbg", copy, Vector3.zero, false);
+		f["failed_blackbg"] = Node("failed_blackbg", copy, Vector3.zero, false);
 		Button("pause_resumeBtn_normalLevel", pauseN, typeof(Pause_resumeBtn));
 		Button("pause_retryBtn_normalLevel", pauseN, typeof(Pause_retryBtn));
 		Button("pause_menuBtn_normalLevel", pauseN, typeof(Pause_menuBtn));
@@ -132,6 +136,12 @@ internal static class PlayUI
 		GameObject next = Node("challengeNextBtn", gameOver);
 		f["challengeNextBtn"] = next;
 		Button("challenge_shopBtn", gameOver, typeof(Challenge_ShopBtn));
+
+		// the challenge panels' black backgrounds start hidden in the scene
+		f["challengeMode_blackbg"] = Node("challengeMode_blackbg", copy, Vector3.zero, false);
+		f["challengeScoreMode_blackbg"] = Node("challengeScoreMode_blackbg", copy, Vector3.zero, false);
+		f["twoPlayerMode_blackbg"] = Node("twoPlayerMode_blackbg", copy, Vector3.zero, false);
+		f["twoPlayerModeChangePlayer_blackbg"] = Node("twoPlayerModeChangePlayer_blackbg", copy, Vector3.zero, false);
 
 		GameObject scoreMode = Panel("challengeScoreMode_offset", copy);
 		f["challengeScoreMode_offset"] = scoreMode;
