@@ -7,7 +7,8 @@ public class LevelDataTests
 	[Fact]
 	public void ResetLevelDataReadsTheVenuesRowFromTheXmlTables()
 	{
-		Host.Reset();
+		// A session first: it keeps the game's statics as they start, and puts them back for the next.
+		using var s = new Session();
 		GameDate.showWhichScene = 1;
 		GameDate.whichLevel = 2;
 		GameDate.resetLevelData();
