@@ -21,10 +21,7 @@ public class BonusTests
 	// Draw, hold the aim `up` frames with the finger 250 px above the touch point, let go.
 	static void Shoot(Session s, int up)
 	{
-		s.Do("touch 640 360");
-		for (int i = 0; i < up; i++)
-			s.Do("drag 640 610");
-		s.Do("release");
+		Drive.Draw(s, 640, 610, up);
 		s.Do("wait 5");
 	}
 
@@ -42,9 +39,7 @@ public class BonusTests
 			Assert.Equal("step_02 active=False text=\"\"", s.Do("show step_02"));
 			Assert.Equal("Archery_firstPlay not set", s.Do("prefs Archery_firstPlay"));
 			Assert.Equal("tutorialOverDialoge_offset active=False", s.Do("show tutorialOverDialoge_offset"));
-			s.Do("touch 640 360");
-			s.Do("release");
-			s.Do("wait 0.5");
+			Drive.FirstTap(s);
 			Assert.Equal("step_01 active=False text=\"\"", s.Do("show step_01"));
 			Assert.Equal("step_02 active=True text=\"\"", s.Do("show step_02"));
 			Assert.Equal("step_03 active=False text=\"\"", s.Do("show step_03"));
@@ -81,9 +76,7 @@ public class BonusTests
 				s.Do("click Choose_NextBtn");
 				s.Do("click LevelBtn (104)");   // scene 0, bonus 4: balloons
 				s.Do("wait 3");
-				s.Do("touch 640 360");
-				s.Do("release");
-				s.Do("wait 0.5");
+				Drive.FirstTap(s);
 				// every layout (O, X, grid) has a balloon on the centre line about 2.3 high at z 1
 				Shoot(s, 15);
 				string paid = s.Do("show goldGet_label");

@@ -32,22 +32,11 @@ public class ModeTests
 		return line.EndsWith(" not set") ? 0 : int.Parse(line.Substring(key.Length + 1));
 	}
 
-	// The first tap that ends the intro pose.
-	static void FirstTap(Session s)
-	{
-		s.Do("touch 640 360");
-		s.Do("release");
-		s.Do("wait 0.5");
-	}
-
 	// Draw, hold the finger six frames at x,y (the aim drifts that way while held), let go and let
 	// the arrow fly, land and the camera come back.
 	static void Shot(Session s, int x, int y)
 	{
-		s.Do("touch 640 360");
-		for (int i = 0; i < 6; i++)
-			s.Do("drag " + x + " " + y);
-		s.Do("release");
+		Drive.Draw(s, x, y, 6);
 		s.Do("wait 10");
 	}
 
@@ -62,7 +51,7 @@ public class ModeTests
 		Assert.Equal("Scene1", s.Do("scene"));
 		Assert.Equal(1, Pref(s, "Archery_challengeModeLevel"));
 		Assert.Contains("active=False", s.Do("show challengeMode_blackbg"));
-		FirstTap(s);
+		Drive.FirstTap(s);
 
 		// five arrows for the player
 		for (int left = 4; left >= 0; left--)
@@ -129,7 +118,7 @@ public class ModeTests
 		s.Do("wait 2");
 		Assert.Equal("R1-1A", Text(s, "arrow_CanUse"));
 		Assert.Equal(10, Number(s, "arrow_Max"));
-		FirstTap(s);
+		Drive.FirstTap(s);
 
 		// round 1: rings 10, 9, 8, 4 and then 10s (the aim for each is found by trying)
 		var aims = new List<int[]> { new[] { 1000, 360 }, new[] { 740, 360 }, new[] { 700, 360 }, new[] { 300, 100 } };
@@ -164,7 +153,7 @@ public class ModeTests
 		Assert.Equal("R2-11A", Text(s, "arrow_CanUse"));
 		Assert.Equal(score, Number(s, "score"));
 		Assert.Equal(arrows, Number(s, "arrow_Max"));
-		FirstTap(s);
+		Drive.FirstTap(s);
 
 		// round 2 (the target further off): shots wide of it until the arrows run out
 		for (int i = 0; i < 12 && Text(s, "challengeMode_title") == ""; i++)
@@ -186,7 +175,7 @@ public class ModeTests
 		s.Do("click Main_TwoplayerChallengeMode");
 		s.Do("wait 2");
 		Assert.Equal("Scene1", s.Do("scene"));
-		FirstTap(s);
+		Drive.FirstTap(s);
 
 		// ten arrows, player 1 first; each ring goes only to the one who shot
 		int p1 = 0, p2 = 0;

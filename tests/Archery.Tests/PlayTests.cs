@@ -44,18 +44,12 @@ public class PlayTests : IDisposable
 	{
 		s.Do("click mission_okBtn");
 		s.Do("wait 3");
-		s.Do("touch 640 360");
-		s.Do("release");
-		s.Do("wait 0.5");
+		Drive.FirstTap(s);
 	}
 
-	// Draw and hold the finger `frames` frames at x (the aim drifts that way while held), let go.
 	static void Draw(Session s, int x, int frames)
 	{
-		s.Do("touch 640 360");
-		for (int i = 0; i < frames; i++)
-			s.Do("drag " + x + " 360");
-		s.Do("release");
+		Drive.Draw(s, x, 360, frames);
 	}
 
 	// Waits up to 5 s after a shot; true when the "miss" label came up meanwhile.
