@@ -217,19 +217,25 @@ public static class PlayPrefabs
 		return root;
 	}
 
-	static GameObject WalkingBearPrefab()
+	// An animal that walks 30 u sideways and back on its path, forever; its script restarts the path.
+	static GameObject Walker(string name, string walkState, float duration)
 	{
-		GameObject root = Node("WalkingBear", null, Vector3.zero, false);
-		Animator an = root.AddComponent<Animator>();
-		PlayAnimals.WalkerStates(an, "Walking");
+		GameObject root = Node(name, null, Vector3.zero, false);
+		PlayAnimals.WalkerStates(root.AddComponent<Animator>(), walkState);
 		DOTweenPath path = root.AddComponent<DOTweenPath>();
 		path.wayPoints = new List<Vector3> { new Vector3(30f, 0f, 0f) };
 		path.isRelative = true;
-		path.duration = 15f;
+		path.duration = duration;
 		path.loops = -1;
 		path.loopType = LoopType.Yoyo;
 		path.orientType = OrientType.ToPath;
 		path.autoPlay = false;
+		return root;
+	}
+
+	static GameObject WalkingBearPrefab()
+	{
+		GameObject root = Walker("WalkingBear", "Walking", 15f);
 		root.AddComponent<WalkingBearAnimation>();
 		Part(root, "Body", "AnimalBody", new Vector3(0f, 0.8f, 0f), new Vector3(0.9f, 0.8f, 1.6f));
 		Part(root, "Head", "AnimalHead", new Vector3(0f, 1.1f, 1.2f), new Vector3(0.6f, 0.5f, 0.6f));
@@ -238,17 +244,7 @@ public static class PlayPrefabs
 
 	static GameObject Cheetah(string name)
 	{
-		GameObject root = Node(name, null, Vector3.zero, false);
-		Animator an = root.AddComponent<Animator>();
-		PlayAnimals.WalkerStates(an, "Running");
-		DOTweenPath path = root.AddComponent<DOTweenPath>();
-		path.wayPoints = new List<Vector3> { new Vector3(30f, 0f, 0f) };
-		path.isRelative = true;
-		path.duration = 8f;
-		path.loops = -1;
-		path.loopType = LoopType.Yoyo;
-		path.orientType = OrientType.ToPath;
-		path.autoPlay = false;
+		GameObject root = Walker(name, "Running", 8f);
 		root.AddComponent<WalkingCheetahAnimation>();
 		Part(root, "Body", "WalkingCheetah", new Vector3(0f, 0.3f, 0f), new Vector3(0.6f, 0.5f, 1.4f));
 		Part(root, "Head", "WalkingCheetah", new Vector3(0f, 0.65f, 1.05f), new Vector3(0.6f, 0.3f, 0.6f));
