@@ -356,16 +356,7 @@ public static class MenuScenes
 	{
 		Animation anim = Host.Add<Animation>(player);
 		anim.playAutomatically = false;
-		anim.AddClip(Clip("zhanshiposs", 2f, WrapMode.Once), "zhanshiposs");
-		anim.AddClip(Clip("zhanshihuxi", 2f, WrapMode.Loop), "zhanshihuxi");
-	}
-
-	internal static AnimationClip Clip(string name, float length, WrapMode wrap)
-	{
-		var c = new AnimationClip();
-		c.name = name;
-		c.length = length;
-		c.wrapMode = wrap;
-		return c;
+		PlayBuild.Clip(anim, "zhanshiposs", 2f, WrapMode.Once);
+		PlayBuild.Clip(anim, "zhanshihuxi", 2f, WrapMode.Loop);
 	}
 }

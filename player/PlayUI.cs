@@ -72,28 +72,22 @@ internal static class PlayUI
 			Button("wind_0" + (i + 1) + "Btn", winds, windBtns[i]);
 
 		// pause panels
-		GameObject pauseN = Panel("pause_offset_normalLevel", copy);
-		f["pause_offset_normalLevel"] = pauseN;
 		// the result/pause panels' black backgrounds start hidden in the scene
 		f["pause_blackbg"] = Node("pause_blackbg", copy, Vector3.zero, false);
 		f["passLevel_blackbg"] = Node("passLevel_blackbg", copy, Vector3.zero, false);
 		f["failed_blackbg"] = Node("failed_blackbg", copy, Vector3.zero, false);
-		Button("pause_resumeBtn_normalLevel", pauseN, typeof(Pause_resumeBtn));
-		Button("pause_retryBtn_normalLevel", pauseN, typeof(Pause_retryBtn));
-		Button("pause_menuBtn_normalLevel", pauseN, typeof(Pause_menuBtn));
-		f["pause_musicOn_normalLevel"] = Button("pause_musicOn_normalLevel", pauseN, typeof(Pause_MusicOn));
-		f["pause_musicOff_normalLevel"] = Button("pause_musicOff_normalLevel", pauseN, typeof(Pause_MusicOff));
-		f["pause_soundOn_normalLevel"] = Button("pause_soundOn_normalLevel", pauseN, typeof(Pause_SoundOn));
-		f["pause_soundOff_normalLevel"] = Button("pause_soundOff_normalLevel", pauseN, typeof(Pause_SoundOff));
-		GameObject pauseG = Panel("pause_offset_goldlevel", copy);
-		f["pause_offset_goldlevel"] = pauseG;
-		Button("pause_resumeBtn_goldLevel", pauseG, typeof(Pause_resumeBtn));
-		Button("pause_retryBtn_goldLevel", pauseG, typeof(Pause_retryBtn));
-		Button("pause_menuBtn_goldLevel", pauseG, typeof(Pause_menuBtn));
-		f["pause_musicOn_goldLevel"] = Button("pause_musicOn_goldLevel", pauseG, typeof(Pause_MusicOn));
-		f["pause_musicOff_goldLevel"] = Button("pause_musicOff_goldLevel", pauseG, typeof(Pause_MusicOff));
-		f["pause_soundOn_goldLevel"] = Button("pause_soundOn_goldLevel", pauseG, typeof(Pause_SoundOn));
-		f["pause_soundOff_goldLevel"] = Button("pause_soundOff_goldLevel", pauseG, typeof(Pause_SoundOff));
+		foreach (string[] p in new[] { new[] { "pause_offset_normalLevel", "normalLevel" }, new[] { "pause_offset_goldlevel", "goldLevel" } })
+		{
+			GameObject pause = Panel(p[0], copy);
+			f[p[0]] = pause;
+			Button("pause_resumeBtn_" + p[1], pause, typeof(Pause_resumeBtn));
+			Button("pause_retryBtn_" + p[1], pause, typeof(Pause_retryBtn));
+			Button("pause_menuBtn_" + p[1], pause, typeof(Pause_menuBtn));
+			f["pause_musicOn_" + p[1]] = Button("pause_musicOn_" + p[1], pause, typeof(Pause_MusicOn));
+			f["pause_musicOff_" + p[1]] = Button("pause_musicOff_" + p[1], pause, typeof(Pause_MusicOff));
+			f["pause_soundOn_" + p[1]] = Button("pause_soundOn_" + p[1], pause, typeof(Pause_SoundOn));
+			f["pause_soundOff_" + p[1]] = Button("pause_soundOff_" + p[1], pause, typeof(Pause_SoundOff));
+		}
 
 		// mission panel
 		GameObject mission = Panel("mission_offset", copy);
