@@ -5,7 +5,8 @@ using static PlayBuild;
 
 // One language copy of the play scenes' UI (SCENES.md §4.3, §7 play part): an inactive object with
 // UIController, the `Camera` child, the panels that hold buttons, the self-hiding labels, the mission
-// banner and the rate panel. Every other UIController field is left to the engine's placeholders.
+// banner, the rate panel, the hidden backgrounds and the tutorial's overlays. Every other UIController
+// field is left to the engine's placeholders.
 internal static class PlayUI
 {
 	public static UIController Copy(string name, GameObject uiRoot, PlayerAnimationCtroller pac, GameController gc,
@@ -71,11 +72,17 @@ internal static class PlayUI
 		for (int i = 0; i < windBtns.Length; i++)
 			Button("wind_0" + (i + 1) + "Btn", winds, windBtns[i]);
 
+		// the black backgrounds of the pause, result, mission and challenge panels and the tutorial's
+		// overlays start hidden in the scene: only the game's code shows them
+		foreach (string bg in new[] { "pause_blackbg", "passLevel_blackbg", "failed_blackbg", "mission_blackbg", "goldLevelOver_blackbg",
+			"challengeMode_blackbg", "challengeScoreMode_blackbg", "twoPlayerMode_blackbg", "twoPlayerModeChangePlayer_blackbg" })
+			f[bg] = Node(bg, copy, Vector3.zero, false);
+		foreach (string t in new[] { "tutorialBlackBg", "aimPoint", "finger", "black" })
+			f[t] = Node(t, copy, Vector3.zero, false).AddComponent<UITexture>();
+		foreach (string step in new[] { "step_01", "step_02", "step_03" })
+			f[step] = Node(step, copy, Vector3.zero, false).AddComponent<UILabel>();
+
 		// pause panels
-		// the result/pause panels' black backgrounds start hidden in the scene
-		f["pause_blackbg"] = Node("pause_blackbg", copy, Vector3.zero, false);
-		f["passLevel_blackbg"] = Node("passLevel_blackbg", copy, Vector3.zero, false);
-		f["failed_blackbg"] = Node("failed_blackbg", copy, Vector3.zero, false);
 		foreach (string[] p in new[] { new[] { "pause_offset_normalLevel", "normalLevel" }, new[] { "pause_offset_goldlevel", "goldLevel" } })
 		{
 			GameObject pause = Panel(p[0], copy);
@@ -130,12 +137,6 @@ internal static class PlayUI
 		GameObject next = Node("challengeNextBtn", gameOver);
 		f["challengeNextBtn"] = next;
 		Button("challenge_shopBtn", gameOver, typeof(Challenge_ShopBtn));
-
-		// the challenge panels' black backgrounds start hidden in the scene
-		f["challengeMode_blackbg"] = Node("challengeMode_blackbg", copy, Vector3.zero, false);
-		f["challengeScoreMode_blackbg"] = Node("challengeScoreMode_blackbg", copy, Vector3.zero, false);
-		f["twoPlayerMode_blackbg"] = Node("twoPlayerMode_blackbg", copy, Vector3.zero, false);
-		f["twoPlayerModeChangePlayer_blackbg"] = Node("twoPlayerModeChangePlayer_blackbg", copy, Vector3.zero, false);
 
 		GameObject scoreMode = Panel("challengeScoreMode_offset", copy);
 		f["challengeScoreMode_offset"] = scoreMode;

@@ -16,7 +16,7 @@ public static class Program
 			else if (args[i] == "--help" || args[i] == "-h")
 			{
 				Console.WriteLine("usage: dotnet run --project player -- [--prefs FILE]");
-				Console.WriteLine("commands: click NAME [METHOD [ARG]] | key escape | touch X Y | drag X Y | release | wait SECONDS | show NAME | prefs [KEY] | scene | quit");
+				Console.WriteLine("commands: click NAME [METHOD] | key escape | touch X Y | drag X Y | release | wait SECONDS | show NAME | prefs [KEY] | scene | quit");
 				return 0;
 			}
 			else

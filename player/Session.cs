@@ -157,7 +157,7 @@ public class Session : IDisposable
 					SavePrefs();
 					return "";
 				default:
-					return "error: unknown command '" + words[0] + "' (click, key, touch, drag, release, wait, show, prefs, scene, quit)";
+					return "error: unknown command '" + words[0] + "' (click NAME [METHOD], key, touch, drag, release, wait, show, prefs, scene, quit)";
 			}
 		}
 		catch (Exception e)
@@ -261,7 +261,7 @@ public class Session : IDisposable
 	string Click(string[] words)
 	{
 		if (words.Length == 0)
-			return "error: click NAME [METHOD [ARG]]";
+			return "error: click NAME [METHOD]";
 		// NAME may hold spaces: take the longest run of leading words that names an active object.
 		GameObject go = null;
 		int used = 0;
@@ -279,8 +279,9 @@ public class Session : IDisposable
 			return any != null ? "error: " + any.name.Trim() + " is not active" : "error: no active object named '" + string.Join(" ", words) + "'";
 		}
 		string name = string.Join(" ", words, 0, used);
+		if (used + 1 < words.Length)
+			return "error: click NAME [METHOD]";
 		string method = used < words.Length ? words[used] : null;
-		string arg = used + 1 < words.Length ? string.Join(" ", words, used + 1, words.Length - used - 1) : null;
 
 		// NGUI sends clicks only to an object whose collider is enabled (a switched-off day button).
 		Collider[] cols = go.GetComponents<Collider>();
@@ -294,7 +295,7 @@ public class Session : IDisposable
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			foreach (ClickWiring w in wirings)
 				if (w != null && go != null)
-					failure = failure ?? Invoke(w, w.method, w.argument);
+					failure = failure ?? Invoke(w, w.method);
 		}
 		else
 		{
@@ -303,7 +304,7 @@ public class Session : IDisposable
 				return "error: " + name + " has no handler " + method + (wirings.Length > 0
 					? " (wired: " + string.Join(", ", wirings.Select(w => w.method)) + ")" : "");
 			foreach (ClickWiring w in hits)
-				failure = failure ?? Invoke(w, method, arg ?? w.argument);
+				failure = failure ?? Invoke(w, method);
 		}
 		Frames(1);
 		return failure ?? "";
@@ -315,8 +316,9 @@ public class Session : IDisposable
 	// clicked on the game types with a static `instance` field, e.g. UI_playing.instance.
 	// Returns an error line, or null. An exception in the handler is logged as Unity would and the
 	// frame still runs.
-	static string Invoke(ClickWiring w, string method, string arg)
+	static string Invoke(ClickWiring w, string method)
 	{
+		string arg = w.argument;
 		if (string.IsNullOrEmpty(method))
 			return null;
 		object target = w.target;

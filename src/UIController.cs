@@ -3400,6 +3400,7 @@ public class UIController : MonoBehaviour {
             case "oneMoreArrow":
                 daoju_oneMoreArrow.SetActive(false);
                 whether_hasBoughtOneMoreArrow = true;
+                flag_buyOneMoreArrowDialogShow = false;
                 gameCtrl.arrow_InitCount++;
                 resetTimeToShoot();
                 playerCtrl.nextArrow();
