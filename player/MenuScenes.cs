@@ -1,6 +1,7 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using static PlayBuild;
 
 // Builders for the menu side (SCENES.md §1-§3, §6, §7): the first scene with the loading bar,
 // Scene_UI, Scene_audio and the Resources prefabs Perfab/AudioCtroller, Perfab/Scene_UI/viewUI and
@@ -25,29 +26,13 @@ public static class MenuScenes
 
 	// ---------------------------------------------------------------- helpers
 
-	// A built object (not a placeholder) under parent.
-	internal static GameObject Node(Transform parent, string name, bool active = true)
-	{
-		var go = new GameObject(name);
-		if (parent != null)
-			go.transform.parent = parent;
-		if (!active)
-			go.SetActive(false);
-		return go;
-	}
-
-	internal static GameObject Node(GameObject parent, string name, bool active = true)
-	{
-		return Node(parent != null ? parent.transform : null, name, active);
-	}
-
 	// The direct child of t with that name, built if missing.
 	internal static GameObject Child(Transform t, string name)
 	{
 		for (int i = 0; i < t.childCount; i++)
 			if (t.GetChild(i).name == name)
 				return t.GetChild(i).gameObject;
-		return Node(t, name);
+		return Node(name, t.gameObject);
 	}
 
 	// The object at a '/' path under root, building the missing parts (active).
@@ -89,16 +74,16 @@ public static class MenuScenes
 	// `loading`, which loads Scene_UI asynchronously and draws the bar on jindu_liang.
 	static void BuildLoadingScene()
 	{
-		Host.Add<ReadUserLanguageSet>(Node((Transform)null, "ReadUserLanguageSet"));
-		Host.Add<SceneFadeIn>(Node((Transform)null, "SceneFadeIn"));
+		Host.Add<ReadUserLanguageSet>(Node("ReadUserLanguageSet", null));
+		Host.Add<SceneFadeIn>(Node("SceneFadeIn", null));
 		SpawnAudio();
 
-		GameObject show = Node((Transform)null, "ShowWhichUI");
-		Node(show, "UIEnglish", false);
-		Node(show, "UIChinese", false);
+		GameObject show = Node("ShowWhichUI", null);
+		Node("UIEnglish", show, Vector3.zero, false);
+		Node("UIChinese", show, Vector3.zero, false);
 		Host.Add<ShowWhichUI>(show);
 
-		GameObject bar = Node((Transform)null, "LoadingScene");
+		GameObject bar = Node("LoadingScene", null);
 		Host.Add<loading>(bar); // jindu_liang: a placeholder UITexture child
 	}
 
@@ -124,10 +109,10 @@ public static class MenuScenes
 
 	static GameObject BuildAudioPrefab()
 	{
-		GameObject root = Node((Transform)null, "AudioCtroller", false);
+		GameObject root = Node("AudioCtroller", null, Vector3.zero, false);
 		root.tag = "BackMusic";
 		foreach (string n in AudioChildren)
-			Host.Add<AudioSource>(Node(root, n));
+			Host.Add<AudioSource>(Node(n, root));
 		Host.Add<AudioCtroller>(root);
 		Host.Add<DontDestroyThisOnLoad>(root);
 		return root;
@@ -137,21 +122,21 @@ public static class MenuScenes
 
 	static void BuildSceneUI()
 	{
-		Host.Add<loadingUI>(Node((Transform)null, "loadingUI"));
+		Host.Add<loadingUI>(Node("loadingUI", null));
 
 		// Challenge level choice: 24 buttons wired to UI_playing.choose_ChallengeLevelBtnClick(0..23).
 		// UI_playing lives in the UI Root (2D) copy made later, so the target is left null and
 		// resolved to UI_playing.instance when clicked. Button ChallengeLevelN passes N; the game
 		// runs 1, 2, ..., 23, then 0 (the hardest).
-		GameObject choose = Node((Transform)null, "ChallengeLevelChooseUI");
-		GameObject cam = Node(choose, "Camera_ChallengeLevelChoose", false);
+		GameObject choose = Node("ChallengeLevelChooseUI", null);
+		GameObject cam = Node("Camera_ChallengeLevelChoose", choose, Vector3.zero, false);
 		for (int i = 0; i < 24; i++)
-			Wire(Node(cam, "ChallengeLevel" + i), null, "choose_ChallengeLevelBtnClick", i.ToString());
+			Wire(Node("ChallengeLevel" + i, cam), null, "choose_ChallengeLevelBtnClick", i.ToString());
 
 		// Swipe / tap on the venue picture: an orthographic UI camera, one world unit per pixel,
 		// centred on the screen; the picture's collider (Panel/ChooseScene_center/Scene_tex, in
 		// the UI Root copy) sits in front of the other UI colliders.
-		GameObject input = Node((Transform)null, "Camera_ChooseSceneInput");
+		GameObject input = Node("Camera_ChooseSceneInput", null);
 		input.transform.localPosition = new Vector3(0f, 0f, -100f);
 		Camera uiCam = Host.Add<Camera>(input);
 		uiCam.orthographic = true;
@@ -167,19 +152,19 @@ public static class MenuScenes
 	// Choose_levelchooseBtn on a child.
 	static GameObject BuildViewUI()
 	{
-		GameObject root = Node((Transform)null, "viewUI", false);
+		GameObject root = Node("viewUI", null, Vector3.zero, false);
 		Host.Add<ViewCamSetUIplaying>(root, "viewCam");
-		Node(root, "Camera_view");
-		GameObject grid = Node(root, "LevelGrid");
+		Node("Camera_view", root);
+		GameObject grid = Node("LevelGrid", root);
 		Host.Add<UI_LevelController>(grid);
 		for (int n = 1; n <= 33; n++)
 		{
-			GameObject card = Node(grid, "Level" + n);
-			Host.Add<UISlicedSprite>(Node(card, "Sprite"));
-			Host.Add<UILabel>(Node(card, "Label"));
+			GameObject card = Node("Level" + n, grid);
+			Host.Add<UISlicedSprite>(Node("Sprite", card));
+			Host.Add<UILabel>(Node("Label", card));
 			foreach (string c in new[] { "lock", "star_01", "star_02", "star_03", "medalAn", "medalLiang" })
-				Node(card, c);
-			Host.Add<Choose_levelchooseBtn>(Node(card, "LevelChooseBtn" + n));
+				Node(c, card);
+			Host.Add<Choose_levelchooseBtn>(Node("LevelChooseBtn" + n, card));
 			Host.Add<UI_Level_Show>(card);
 		}
 		return root;
@@ -189,20 +174,20 @@ public static class MenuScenes
 
 	static GameObject BuildUIRoot()
 	{
-		GameObject root = Node((Transform)null, "UI Root (2D)", false);
-		GameObject en = Node(root, "UIEnglish", false);
-		GameObject cn = Node(root, "UIChinese", false);
+		GameObject root = Node("UI Root (2D)", null, Vector3.zero, false);
+		GameObject en = Node("UIEnglish", root, Vector3.zero, false);
+		GameObject cn = Node("UIChinese", root, Vector3.zero, false);
 
 		// The uGUI level panel with 40 LevelBtn: (1)..(33) and the bonus levels (101)..(107).
-		GameObject panel = Node(root, "LevelsPnl", false);
+		GameObject panel = Node("LevelsPnl", root, Vector3.zero, false);
 		Image panelImage = Host.Add<Image>(panel);
 		for (int i = 0; i < 40; i++)
 		{
 			int n = i < 33 ? i + 1 : 101 + (i - 33);
-			GameObject b = Node(panel, "LevelBtn (" + n + ")");
+			GameObject b = Node("LevelBtn (" + n + ")", panel);
 			Host.Add<Image>(b);
 			foreach (string c in new[] { "Lock", "LevelNum", "Star0", "Star1", "Star2", "BrightMedal", "DarkMedal" })
-				Node(b, c);
+				Node(c, b);
 			LevelBtn lb = Host.Add<LevelBtn>(b);
 			Wire(b, lb, "OnLevelBtnClick");
 		}
@@ -224,19 +209,19 @@ public static class MenuScenes
 		GameObject panel = At(copy, "Panel");
 
 		// main screen: shown by UI_playing.Awake for the main_scene label
-		GameObject m1 = Node(panel, "MainScene1", false);
-		GameObject m2 = Node(panel, "MainScene2", false);
-		GameObject m3 = Node(panel, "MainScene3", false);
-		Host.Add<Main_normalBtn>(Node(m1, "Main_normalBtn"));
-		Host.Add<Main_challengeBtn>(Node(m1, "Main_challengeBtn"));
-		Host.Add<Main_challengeScoreMode>(Node(m1, "Main_challengeScoreMode"));
-		Host.Add<Main_TwoplayerChallengeMode>(Node(m2, "Main_TwoplayerChallengeMode"));
-		Host.Add<Main_playerChallengeMode>(Node(m2, "Main_playerChallengeMode"));
-		Host.Add<Main_shopBtn>(Node(m2, "Main_shopBtn"));
-		Host.Add<Main_helpBtn>(Node(m3, "Main_helpBtn"));
-		Host.Add<Main_optionBtn>(Node(m3, "Main_optionBtn"));
-		Host.Add<Main_rateBtn>(Node(m3, "Main_rateBtn"));
-		Host.Add<Main_moregamesBtn>(Node(m3, "Main_moregamesBtn"));
+		GameObject m1 = Node("MainScene1", panel, Vector3.zero, false);
+		GameObject m2 = Node("MainScene2", panel, Vector3.zero, false);
+		GameObject m3 = Node("MainScene3", panel, Vector3.zero, false);
+		Host.Add<Main_normalBtn>(Node("Main_normalBtn", m1));
+		Host.Add<Main_challengeBtn>(Node("Main_challengeBtn", m1));
+		Host.Add<Main_challengeScoreMode>(Node("Main_challengeScoreMode", m1));
+		Host.Add<Main_TwoplayerChallengeMode>(Node("Main_TwoplayerChallengeMode", m2));
+		Host.Add<Main_playerChallengeMode>(Node("Main_playerChallengeMode", m2));
+		Host.Add<Main_shopBtn>(Node("Main_shopBtn", m2));
+		Host.Add<Main_helpBtn>(Node("Main_helpBtn", m3));
+		Host.Add<Main_optionBtn>(Node("Main_optionBtn", m3));
+		Host.Add<Main_rateBtn>(Node("Main_rateBtn", m3));
+		Host.Add<Main_moregamesBtn>(Node("Main_moregamesBtn", m3));
 
 		// the upper bar of the choose / shop / challenge screens (hidden on the main screen)
 		Button<Choose_fanhuiBtn>(copy, "Panel/ChooseScene2/Choose_fanhuiBtn", false, true);
@@ -252,8 +237,8 @@ public static class MenuScenes
 		Button<Choose_LockBtn>(copy, "Panel/ChooseScene_bg/lock", false, true);
 
 		// venue choice (SetActiveRecursively(true) when shown)
-		GameObject center = Node(panel, "ChooseScene_center", false);
-		GameObject sceneTex = Node(center, "Scene_tex");
+		GameObject center = Node("ChooseScene_center", panel, Vector3.zero, false);
+		GameObject sceneTex = Node("Scene_tex", center);
 		sceneTex.transform.localPosition = new Vector3(0f, 0f, -1f);
 		Host.Add<BoxCollider>(sceneTex).size = new Vector3(600f, 400f, 1f); // screen x 340..940, y 160..560
 		Button<Choose_leftBtn>(copy, "Panel/ChooseScene_center/Choose_LeftBtn", true, true);
@@ -261,22 +246,22 @@ public static class MenuScenes
 		Button<Choose_NextBtn>(copy, "Panel/ChooseScene_center/Choose_NextBtn", true, true);
 
 		// options (Music_on ends in a space in the scene)
-		GameObject option = Node(panel, "OptionScene", false);
-		Host.Add<Sound_OnBtn>(Node(option, "Sound_on"));
-		Host.Add<Sound_OffBtn>(Node(option, "Sound_off"));
-		Host.Add<Music_OnBtn>(Node(option, "Music_on "));
-		Host.Add<Music_OffBtn>(Node(option, "Music_off"));
-		Host.Add<Option_CloseBtn>(Node(option, "Option_CloseBtn"));
+		GameObject option = Node("OptionScene", panel, Vector3.zero, false);
+		Host.Add<Sound_OnBtn>(Node("Sound_on", option));
+		Host.Add<Sound_OffBtn>(Node("Sound_off", option));
+		Host.Add<Music_OnBtn>(Node("Music_on ", option));
+		Host.Add<Music_OffBtn>(Node("Music_off", option));
+		Host.Add<Option_CloseBtn>(Node("Option_CloseBtn", option));
 
 		// quit dialog
-		GameObject quit = Node(panel, "QuitScene", false);
-		Host.Add<QuitScene_yesBtn>(Node(quit, "QuitScene_yesBtn"));
-		Host.Add<QuitScene_noBtn>(Node(quit, "QuitScene_noBtn"));
+		GameObject quit = Node("QuitScene", panel, Vector3.zero, false);
+		Host.Add<QuitScene_yesBtn>(Node("QuitScene_yesBtn", quit));
+		Host.Add<QuitScene_noBtn>(Node("QuitScene_noBtn", quit));
 
 		// shop: active in the scene, its content hidden; UI_playing.Awake opens a shop reached from a
 		// play scene by showing shop_notChange alone
-		GameObject shop = Node(panel, "ShopScene");
-		Node(shop, "shop_notChange", false);
+		GameObject shop = Node("ShopScene", panel);
+		Node("shop_notChange", shop, Vector3.zero, false);
 		Button<Shop_gongAnBtn>(copy, "Panel/ShopScene/shop_gong_an", true, true);
 		Button<Shop_jianAnBtn>(copy, "Panel/ShopScene/shop_jian_an", true, true);
 		Button<Shop_daojuAnBtn>(copy, "Panel/ShopScene/shop_daoju_an", true, true);
@@ -284,9 +269,9 @@ public static class MenuScenes
 		Button<shop_BuyBtn>(copy, "Panel/ShopScene/shop_buyBtn", true, true);
 		Button<Shop_EquipBtn>(copy, "Panel/ShopScene/shop_equipBtn", true, true);
 		Button<shop_UpgradeBtn>(copy, "Panel/ShopScene/shop_UpgradeBtn", true, true);
-		Host.Add<Shop_leftBtn>(Node(shop, "Shop_leftBtn"));
-		Host.Add<Shop_rightBtn>(Node(shop, "Shop_rightBtn"));
-		Host.Add<shop_InformationBtn>(Node(shop, "shop_InformationBtn"));
+		Host.Add<Shop_leftBtn>(Node("Shop_leftBtn", shop));
+		Host.Add<Shop_rightBtn>(Node("Shop_rightBtn", shop));
+		Host.Add<shop_InformationBtn>(Node("shop_InformationBtn", shop));
 		foreach (string role in new[] { "JueSe_01", "JueSe_02" })
 		{
 			GameObject player = At(shop, role + "/Player");
@@ -294,9 +279,9 @@ public static class MenuScenes
 		}
 
 		// legacy challenge panel (never shown by the code: it is only ever hidden)
-		GameObject challenge = Node(panel, "ChallengeMode", false);
-		Host.Add<Challenge_leftBtn>(Node(challenge, "Challenge_leftBtn"));
-		Host.Add<Challenge_rightBtn>(Node(challenge, "Challenge_rightBtn"));
+		GameObject challenge = Node("ChallengeMode", panel, Vector3.zero, false);
+		Host.Add<Challenge_leftBtn>(Node("Challenge_leftBtn", challenge));
+		Host.Add<Challenge_rightBtn>(Node("Challenge_rightBtn", challenge));
 		Button<Challenge_playBtn>(copy, "Panel/ChallengeMode/playBtn", true, true);
 
 		// daily reward: the panel slides in from y=1000 (TweenPosition set by showDaily)
@@ -308,40 +293,40 @@ public static class MenuScenes
 		tp.enabled = false;
 		for (int n = 1; n <= 7; n++)
 		{
-			GameObject day = Node(fade, "day_0" + n + "_weiling");
-			Node(fade, "day_0" + n + "_yiling", false);
-			Node(fade, "hongdian" + n, false);
-			GameObject scale = Node(day, "ScaleChange" + n);
-			GameObject btn = Node(scale, "btn" + n);
+			GameObject day = Node("day_0" + n + "_weiling", fade);
+			Node("day_0" + n + "_yiling", fade, Vector3.zero, false);
+			Node("hongdian" + n, fade, Vector3.zero, false);
+			GameObject scale = Node("ScaleChange" + n, day);
+			GameObject btn = Node("btn" + n, scale);
 			Host.Add<BoxCollider>(btn);
 			Host.Add<Daily_BtnClick>(btn);
 		}
-		Host.Add<Daily_CloseBtn>(Node(fade, "Daily_CloseBtn"));
+		Host.Add<Daily_CloseBtn>(Node("Daily_CloseBtn", fade));
 
 		// quiver upgrade dialog
 		GameObject upgrade = At(copy, "Panel_dialog/shop_Upgrade_dialoge");
-		Host.Add<UILabel>(Node(upgrade, "price"));
-		Host.Add<shop_upgrade_okBtn>(Node(upgrade, "shop_upgrade_okBtn"));
-		Host.Add<shop_upgrade_closeBtn>(Node(upgrade, "shop_upgrade_closeBtn"));
+		Host.Add<UILabel>(Node("price", upgrade));
+		Host.Add<shop_upgrade_okBtn>(Node("shop_upgrade_okBtn", upgrade));
+		Host.Add<shop_upgrade_closeBtn>(Node("shop_upgrade_closeBtn", upgrade));
 		upgrade.SetActive(false);
 
 		// not-enough-gold warning: shown by moving it to y=0, hidden at y=1000
 		GameObject warn = At(copy, "Panel_WarningGoldIsNotEnough/goldWarning/goldWarningoffset");
 		warn.transform.localPosition = new Vector3(0f, 1000f, -300f);
-		Host.Add<hideGoldWarning>(Node(warn, "hideGoldWarning"));
+		Host.Add<hideGoldWarning>(Node("hideGoldWarning", warn));
 
 		// cameras the rate panel switches off and restores
-		GameObject uiCam = Node(copy, "Camera_classicMode");
-		GameObject chCam = Node(copy, "Camera_challengeMode");
+		GameObject uiCam = Node("Camera_classicMode", copy);
+		GameObject chCam = Node("Camera_challengeMode", copy);
 
 		// UI_playing on the copy; its wired fields point inside the prefab, remapped on Instantiate
 		UI_playing ui = Host.Add<UI_playing>(copy, "levelsPnl", "ratePanel", "goldLabel",
 			"classicModeCamera", "challengeModeCamera", "ShopUiGameObject");
 
 		// rate panel: RateBtn and a cancel button wired to UI_playing.OnCancelRateBtnClick
-		GameObject rate = Node(copy, "RatePanel", false);
-		Host.Add<RateBtn>(Node(rate, "RateBtn"));
-		Wire(Node(rate, "RateCancelBtn"), ui, "OnCancelRateBtnClick");
+		GameObject rate = Node("RatePanel", copy, Vector3.zero, false);
+		Host.Add<RateBtn>(Node("RateBtn", rate));
+		Wire(Node("RateCancelBtn", rate), ui, "OnCancelRateBtnClick");
 
 		ui.levelsPnl = levelsPanel;
 		ui.ratePanel = rate;

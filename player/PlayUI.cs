@@ -177,9 +177,7 @@ internal static class PlayUI
 		UIController ui = AddWired<UIController>(copy, f);
 
 		// challengeNextBtn: an NGUI onClick delegate in the scene (SCENES.md §6)
-		ClickWiring w = next.AddComponent<ClickWiring>();
-		w.target = ui;
-		w.method = "challengemodeNextBtnClick";
+		MenuScenes.Wire(next, ui, "challengemodeNextBtnClick");
 		return ui;
 	}
 

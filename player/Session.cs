@@ -26,7 +26,6 @@ public class Session : IDisposable
 		this.prefsFile = prefsFile;
 		this.log = log;
 		Host.Reset();
-		ResetGameStatics();
 		if (log != null)
 			Host.Log += log;
 		MenuScenes.Register();
@@ -34,61 +33,6 @@ public class Session : IDisposable
 		if (prefsFile != null && File.Exists(prefsFile))
 			PlayerPrefs.LoadFile(prefsFile);
 		Host.Start(FirstScene);
-	}
-
-	// A new process would start the game's statics afresh (GameDate, UI_playing.showWhichSceneLabel,
-	// the `instance` fields, ...). Tests run many sessions in one process, so the first session
-	// keeps a copy of every static field right after the static initializers ran, and each
-	// session puts copies of those values back.
-	static List<KeyValuePair<FieldInfo, object>> initialStatics;
-
-	static void ResetGameStatics()
-	{
-		const BindingFlags flags = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-		if (initialStatics == null)
-		{
-			initialStatics = new List<KeyValuePair<FieldInfo, object>>();
-			foreach (Type t in typeof(UI_playing).Assembly.GetTypes())
-			{
-				if (t.IsGenericTypeDefinition || t.IsInterface || t.IsEnum)
-					continue;
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
-				foreach (FieldInfo f in t.GetFields(flags))
-					if (!f.IsLiteral && !f.IsInitOnly)
-						initialStatics.Add(new KeyValuePair<FieldInfo, object>(f, DeepCopy(f.GetValue(null), 0)));
-			}
-		}
-		foreach (var kv in initialStatics)
-			kv.Key.SetValue(null, DeepCopy(kv.Value, 0));
-	}
-
-	static object DeepCopy(object v, int depth)
-	{
-		if (v == null || depth > 6)
-			return v;
-		Type t = v.GetType();
-		if (t.IsPrimitive || t.IsEnum || v is string || v is Delegate || v is UnityEngine.Object || v is Type)
-			return v;
-		if (v is Array)
-		{
-			var a = (Array)((Array)v).Clone();
-			if (!t.GetElementType().IsPrimitive)
-				for (int i = 0; i < a.Length; i++)
-					a.SetValue(DeepCopy(a.GetValue(i), depth + 1), i);
-			return a;
-		}
-		if (v is System.Collections.IList && t.GetConstructor(Type.EmptyTypes) != null)
-		{
-			var l = (System.Collections.IList)Activator.CreateInstance(t);
-			foreach (object e in (System.Collections.IList)v)
-				l.Add(DeepCopy(e, depth + 1));
-			return l;
-		}
-		if (t.IsValueType)
-			return v;
-		// a plain object: a shallow member copy
-		MethodInfo clone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
-		return clone.Invoke(v, null);
 	}
 
 	public void Dispose()

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 /// <summary>
@@ -43,7 +42,7 @@ public class MathToolZeng
     {
         Vector3 d = segment.end - segment.start;
         Vector3 m = segment.start - sphere.center;
-        float a = Dot(d, d);
+        float a = Vector3.Dot(d, d);
         if (a < 1e-12f)
         {
             // 退化线段
@@ -51,8 +50,8 @@ public class MathToolZeng
         }
 
         // |m + t*d|^2 = r^2  =>  a t^2 + 2 b t + c = 0
-        float b = Dot(m, d);
-        float c = Dot(m, m) - sphere.radius * sphere.radius;
+        float b = Vector3.Dot(m, d);
+        float c = Vector3.Dot(m, m) - sphere.radius * sphere.radius;
         float disc = b * b - a * c;
         if (disc >= 0f)
         {
@@ -83,11 +82,5 @@ public class MathToolZeng
         if (t < 0f) t = 0f;
         if (t > 1f) t = 1f;
         return segment.start + d * t;
-    }
-
-    // 点积
-    private static float Dot(Vector3 u, Vector3 v)
-    {
-        return u.x * v.x + u.y * v.y + u.z * v.z;
     }
 }

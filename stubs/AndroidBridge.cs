@@ -1,17 +1,13 @@
 // Stand-in for Unity's Android Java bridge (UnityEngine.AndroidJavaClass / AndroidJavaObject): there is no
-// Java side here. Each call is logged (Debug.Log "AndroidJava: Method(args)") and kept in CallLog. After
+// Java side here. Each call is logged (Debug.Log "AndroidJava: Method(args)"). After
 // ShowRewardedVideo it answers as the ad network does once a video was watched: it sends UpdateReward with a
 // message string to the GameObject named "Advertisement".
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
 	public class AndroidJavaObject
 	{
-		// every Call made through the bridge, oldest first, as "Method(arg, ...)", e.g. "ShowRewardedVideo()"
-		public static readonly List<string> CallLog = new List<string>();
-
 		// the message UpdateReward receives after a rewarded video
 		public const string RewardMessage = "RewardedVideoWatched";
 
@@ -25,7 +21,6 @@ namespace UnityEngine
 		public void Call(string methodName, params object[] args)
 		{
 			string entry = methodName + "(" + string.Join(", ", Array.ConvertAll(args ?? new object[0], a => a == null ? "null" : a.ToString())) + ")";
-			CallLog.Add(entry);
 			Debug.Log("AndroidJava: " + entry);
 			if (methodName == "ShowRewardedVideo")
 			{

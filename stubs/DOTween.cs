@@ -4,7 +4,6 @@
 // A tween whose target Transform was destroyed is killed without its callback.
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -14,14 +13,7 @@ namespace DG.Tweening
 	// every ease is played as Linear here
 	public enum Ease
 	{
-		Unset,
 		Linear,
-		InSine,
-		OutSine,
-		InOutSine,
-		InQuad,
-		OutQuad,
-		InOutQuad,
 	}
 
 	public enum LoopType
@@ -364,10 +356,9 @@ namespace DG.Tweening
 
 	/// <summary>
 	/// Moves its object along a path: the object's position when the path starts, then each of
-	/// wayPoints (offsets from that start when isRelative; local coordinates when isLocal), at constant
-	/// speed over `duration` seconds per loop. autoPlay starts it after Start unless DORestart/DOPlay already
-	/// did. At the end of the last loop it calls onCompleteMethod on onCompleteTarget (or sends it to its
-	/// own object when no target is set).
+	/// wayPoints (offsets from that start when isRelative), at constant speed over `duration` seconds
+	/// per loop. autoPlay starts it after Start unless DORestart/DOPlay already did. At the end of the
+	/// last loop it sends onCompleteMethod to its own object.
 	/// </summary>
 	public class DOTweenPath : ABSAnimationComponent
 	{
@@ -376,18 +367,9 @@ namespace DG.Tweening
 		public int loops = 1;                      // -1 = infinite
 		public LoopType loopType = LoopType.Restart;
 		public bool isRelative;
-		public bool isLocal;
 		public bool autoPlay = true;
 		public OrientType orientType = OrientType.None;
 		public string onCompleteMethod;
-
-		// a property, so that the engine does not fill it with a placeholder; Instantiate remaps it (OnCopiedFrom)
-		Component mOnCompleteTarget;
-		public Component onCompleteTarget
-		{
-			get { return mOnCompleteTarget; }
-			set { mOnCompleteTarget = value; }
-		}
 
 		bool begun;
 		bool playing;
@@ -427,7 +409,7 @@ namespace DG.Tweening
 		void Begin(bool fromHere)
 		{
 			if (fromHere || !begun)
-				origin = isLocal ? transform.localPosition : transform.position;
+				origin = transform.position;
 			begun = true;
 			completed = false;
 			playing = true;
@@ -495,10 +477,7 @@ namespace DG.Tweening
 			}
 			Vector3 a = points[seg - 1], b = points[seg];
 			Vector3 pos = a + (b - a) * segT + shift;
-			if (isLocal)
-				transform.localPosition = pos;
-			else
-				transform.position = pos;
+			transform.position = pos;
 
 			if (orientType == OrientType.ToPath)
 			{
@@ -506,8 +485,6 @@ namespace DG.Tweening
 				bool backwards = loopType == LoopType.Yoyo && IsBackwardLoop();
 				if (backwards)
 					dir = a - b;
-				if (isLocal && transform.parent != null)
-					dir = transform.parent.TransformDirection(dir);
 				if (dir.magnitude > 1e-5f)
 					transform.rotation = Quaternion.LookRotation(dir);
 			}
@@ -525,25 +502,8 @@ namespace DG.Tweening
 
 		void FireComplete()
 		{
-			if (string.IsNullOrEmpty(onCompleteMethod))
-				return;
-			if (mOnCompleteTarget == null)
-			{
+			if (!string.IsNullOrEmpty(onCompleteMethod))
 				gameObject.SendMessage(onCompleteMethod, SendMessageOptions.DontRequireReceiver);
-				return;
-			}
-			for (Type type = mOnCompleteTarget.GetType(); type != null; type = type.BaseType)
-			{
-				MethodInfo m = type.GetMethod(onCompleteMethod,
-					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly,
-					null, Type.EmptyTypes, null);
-				if (m != null)
-				{
-					m.Invoke(mOnCompleteTarget, null);
-					return;
-				}
-			}
-			Debug.LogWarning("DOTweenPath: no method " + onCompleteMethod + " on " + mOnCompleteTarget.GetType().Name);
 		}
 
 		internal override void OnCopiedFrom(Component source, Func<UnityEngine.Object, UnityEngine.Object> remap)
@@ -555,12 +515,10 @@ namespace DG.Tweening
 			loops = s.loops;
 			loopType = s.loopType;
 			isRelative = s.isRelative;
-			isLocal = s.isLocal;
 			autoPlay = s.autoPlay;
 			orientType = s.orientType;
 			delay = s.delay;
 			onCompleteMethod = s.onCompleteMethod;
-			mOnCompleteTarget = (Component)remap(s.mOnCompleteTarget);
 		}
 	}
 }

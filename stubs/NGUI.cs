@@ -84,23 +84,12 @@ public class UIAnchor : MonoBehaviour
 
 /// <summary>
 /// Base of the NGUI tweens. An enabled tween runs; Play(forward) sets the direction and enables it;
-/// Reset() puts it back at its start. A Once tween disables itself at the end and then sends
+/// Reset() puts it back at its start. It plays once, disables itself at the end and then sends
 /// callWhenFinished to eventReceiver (its own object when none is set).
 /// </summary>
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style
-	{
-		Once,
-		Loop,
-		PingPong,
-	}
-
-	public Style style = Style.Once;
 	public float duration = 1f;
-	public float delay = 0f;
-	// NGUI tweens run on real time by default (they keep going while the game is paused with timeScale 0)
-	public bool ignoreTimeScale = true;
 	public string callWhenFinished;
 
 	// a property, so that the engine does not fill it with a placeholder object
@@ -113,8 +102,6 @@ public abstract class UITweener : MonoBehaviour
 
 	float mFactor;
 	int mDir = 1;
-	bool mStarted;
-	float mDelayLeft;
 
 	public void Play(bool forward)
 	{
@@ -124,57 +111,16 @@ public abstract class UITweener : MonoBehaviour
 
 	public void Reset()
 	{
-		mStarted = false;
 		mFactor = mDir < 0 ? 1f : 0f;
 		Sample(mFactor);
 	}
 
+	// NGUI tweens run on real time (they keep going while the game is paused with timeScale 0)
 	void Update()
 	{
-		float dt = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-		if (!mStarted)
-		{
-			mStarted = true;
-			mDelayLeft = delay;
-		}
-		if (mDelayLeft > 0f)
-		{
-			mDelayLeft -= dt;
-			if (mDelayLeft > 0f)
-				return;
-			dt = -mDelayLeft;
-			mDelayLeft = 0f;
-		}
-
-		float step = duration > 0f ? dt / duration : 1000f;
+		float step = duration > 0f ? Time.unscaledDeltaTime / duration : 1000f;
 		mFactor += mDir * step;
 
-		if (style == Style.Loop)
-		{
-			if (mFactor > 1f)
-				mFactor -= (float)Math.Floor(mFactor);
-			else if (mFactor < 0f)
-				mFactor += (float)Math.Ceiling(-mFactor);
-			Sample(mFactor);
-			return;
-		}
-		if (style == Style.PingPong)
-		{
-			if (mFactor > 1f)
-			{
-				mFactor = 2f - mFactor;
-				mDir = -1;
-			}
-			else if (mFactor < 0f)
-			{
-				mFactor = -mFactor;
-				mDir = 1;
-			}
-			Sample(Clamp01(mFactor));
-			return;
-		}
-
-		// Once
 		if (mFactor >= 1f || mFactor <= 0f)
 		{
 			mFactor = Clamp01(mFactor);

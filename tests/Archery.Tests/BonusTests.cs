@@ -1,36 +1,21 @@
-using System;
-using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // The tutorial and the bonus (gold) levels, played from the player as a user would.
-public class BonusTests
+public class BonusTests : Drive
 {
-	// A prefs file with scene 0's bonus levels open and the first-play steps already seen.
-	static string BonusPrefs()
-	{
-		string path = Path.Combine(Path.GetTempPath(), "bonus-tests-" + Guid.NewGuid().ToString("N") + ".txt");
-		var lines = new List<string> { "Archery_firstPlay\ti\t1" };
-		for (int i = 1; i <= 7; i++)
-			lines.Add("GoldLevel_0_" + i + "_Unlock\ti\t1");
-		File.WriteAllLines(path, lines);
-		return path;
-	}
-
 	// Draw, hold the aim `up` frames with the finger 250 px above the touch point, let go.
 	static void Shoot(Session s, int up)
 	{
-		Drive.Draw(s, 640, 610, up);
+		Draw(s, 640, 610, up);
 		s.Do("wait 5");
 	}
 
 	[Fact]
 	public void TutorialShowsEachStepThenTheEndDialogAndReturnsToTheMenu()
 	{
-		using (Session s = new Session())
+		using (Session s = Start())
 		{
-			s.Do("wait 3");
 			s.Do("click Main_helpBtn");
 			s.Do("wait 3");
 			Assert.Equal("Scene1", s.Do("scene"));
@@ -39,7 +24,7 @@ public class BonusTests
 			Assert.Equal("step_02 active=False text=\"\"", s.Do("show step_02"));
 			Assert.Equal("Archery_firstPlay not set", s.Do("prefs Archery_firstPlay"));
 			Assert.Equal("tutorialOverDialoge_offset active=False", s.Do("show tutorialOverDialoge_offset"));
-			Drive.FirstTap(s);
+			FirstTap(s);
 			Assert.Equal("step_01 active=False text=\"\"", s.Do("show step_01"));
 			Assert.Equal("step_02 active=True text=\"\"", s.Do("show step_02"));
 			Assert.Equal("step_03 active=False text=\"\"", s.Do("show step_03"));
@@ -59,6 +44,12 @@ public class BonusTests
 			s.Do("wait 3");
 			Assert.Equal("Scene_UI", s.Do("scene"));
 			Assert.Equal("Main_normalBtn active=True", s.Do("show Main_normalBtn"));
+			// now a returning player: level 1 starts without the overlays
+			ToLevel(s, "LevelBtn (1)");
+			s.Do("click mission_okBtn");
+			s.Do("wait 3");
+			foreach (string overlay in new[] { "step_01", "step_02", "tutorialBlackBg", "finger" })
+				Assert.Contains("active=False", s.Do("show " + overlay));
 		}
 		Assert.Empty(Host.Exceptions);
 	}
@@ -66,39 +57,28 @@ public class BonusTests
 	[Fact]
 	public void BalloonLevelPaysGoldPerHitAndSavesItOnTheResultPanel()
 	{
-		string prefs = BonusPrefs();
-		try
+		ReturningPlayer("GoldLevel_0_4_Unlock\ti\t1");
+		using (Session s = Start())
 		{
-			using (Session s = new Session(prefs))
-			{
-				s.Do("wait 3");
-				s.Do("click Main_normalBtn");
-				s.Do("click Choose_NextBtn");
-				s.Do("click LevelBtn (104)");   // scene 0, bonus 4: balloons
-				s.Do("wait 3");
-				Drive.FirstTap(s);
-				// every layout (O, X, grid) has a balloon on the centre line about 2.3 high at z 1
+			ToLevel(s, "LevelBtn (104)");   // scene 0, bonus 4: balloons
+			FirstTap(s);
+			// every layout (O, X, grid) has a balloon on the centre line about 2.3 high at z 1
+			Shoot(s, 15);
+			string paid = s.Do("show goldGet_label");
+			Assert.Matches("text=\"(20|30|40)\"", paid);
+			string gold = paid.Substring(paid.IndexOf('"') + 1).TrimEnd('"');
+			// the same line again: that balloon is gone, the other arrows miss
+			for (int i = 0; i < 3; i++)
 				Shoot(s, 15);
-				string paid = s.Do("show goldGet_label");
-				Assert.Matches("text=\"(20|30|40)\"", paid);
-				string gold = paid.Substring(paid.IndexOf('"') + 1).TrimEnd('"');
-				// the same line again: that balloon is gone, the other arrows miss
-				for (int i = 0; i < 3; i++)
-					Shoot(s, 15);
-				Assert.Equal("goldLevelOver_coinsGet active=True text=\"" + gold + "\"", s.Do("show goldLevelOver_coinsGet"));
-				Assert.Equal("Archery_goldcount=" + gold, s.Do("prefs Archery_goldcount"));
-				Assert.Equal("Archery_FirstLevelBonusGet0_4_IsPassed=1", s.Do("prefs Archery_FirstLevelBonusGet0_4_IsPassed"));
-				// bonus 4 leads to level 16 (zero-based key 15)
-				Assert.Equal("Archery_level_Lock0_15=0", s.Do("prefs Archery_level_Lock0_15"));
-				s.Do("click goldLevel_menuBtn");
-				s.Do("wait 3");
-				Assert.Equal("Scene_UI", s.Do("scene"));
-			}
-			Assert.Empty(Host.Exceptions);
+			Assert.Equal("goldLevelOver_coinsGet active=True text=\"" + gold + "\"", s.Do("show goldLevelOver_coinsGet"));
+			Assert.Equal("Archery_goldcount=" + gold, s.Do("prefs Archery_goldcount"));
+			Assert.Equal("Archery_FirstLevelBonusGet0_4_IsPassed=1", s.Do("prefs Archery_FirstLevelBonusGet0_4_IsPassed"));
+			// bonus 4 leads to level 16 (zero-based key 15)
+			Assert.Equal("Archery_level_Lock0_15=0", s.Do("prefs Archery_level_Lock0_15"));
+			s.Do("click goldLevel_menuBtn");
+			s.Do("wait 3");
+			Assert.Equal("Scene_UI", s.Do("scene"));
 		}
-		finally
-		{
-			File.Delete(prefs);
-		}
+		Assert.Empty(Host.Exceptions);
 	}
 }

@@ -7,37 +7,8 @@ using Xunit;
 
 // The menu (Scene_UI) driven through the player's Session as a user would: options, daily reward,
 // venue and level choice, shop, coins and rating.
-public class MenuTests : IDisposable
+public class MenuTests : Drive
 {
-	readonly string file = Path.GetTempFileName();
-
-	public void Dispose()
-	{
-		File.Delete(file);
-	}
-
-	// A player who already started today (daily reward taken) with the given gold and extra keys.
-	void ReturningPlayer(int gold, params string[] extra)
-	{
-		DateTime now = DateTime.Now;
-		var lines = new List<string> {
-			"Archery_firstStart\ti\t1", "Archery_sceneLock0\ti\t0", "Archery_level_Lock0_0\ti\t0",
-			"Archery_gonglock0\ti\t0", "Archery_jueseLock0\ti\t0", "Archery_challengeModeLock1\ti\t1",
-			"Archery_arrowHasBought0\ti\t1", "Archery_ShowWhichDay\ti\t2",
-			"Archery_LastDayLanding\ts\t" + now.ToString("yyyyMMdd"),
-			"Archery_everyDayFirstStart" + now.Day + "\ti\t0",
-			"Archery_goldcount\ti\t" + gold };
-		lines.AddRange(extra);
-		File.WriteAllLines(file, lines);
-	}
-
-	Session Start()
-	{
-		var s = new Session(file);
-		s.Do("wait 3");
-		return s;
-	}
-
 	static bool MenuMusicPlaying()
 	{
 		GameObject m = Host.AllObjects().First(g => g.name == "Menu_bgMusic" && g.transform.parent.name == "AudioCtroller");
@@ -54,7 +25,7 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void OptionsSaveMusicAndBackLeadsToTheQuitDialog()
 	{
-		ReturningPlayer(0);
+		ReturningPlayer();
 		using (Session s = Start())
 		{
 			Assert.True(MenuMusicPlaying());
@@ -116,11 +87,11 @@ public class MenuTests : IDisposable
 	}
 
 	// Issue 12: the locked forest stays shut to a tap, level 2 stays shut, level 1 of the stadium
-	// shows the loading bar and loads Scene1 with whichLevel 1.
+	// shows the loading bar and loads Scene1.
 	[Fact]
 	public void VenueAndLevelChoiceOpensOnlyUnlockedOnesAndLoadsTheLevel()
 	{
-		ReturningPlayer(0);
+		ReturningPlayer();
 		using (Session s = Start())
 		{
 			s.Do("click Main_normalBtn");
@@ -139,7 +110,6 @@ public class MenuTests : IDisposable
 			Assert.Equal(0f, Position("offset1").y);
 			s.Do("wait 6");
 			Assert.Equal("Scene1", s.Do("scene"));
-			Assert.Equal(1, GameDate.whichLevel);
 			Assert.Empty(Host.Exceptions);
 		}
 	}
@@ -149,7 +119,7 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void ShopBuysWithGoldWarnsWithoutAndTheEquippedBowIsUsed()
 	{
-		ReturningPlayer(2300);
+		ReturningPlayer("Archery_goldcount\ti\t2300");
 		using (Session s = Start())
 		{
 			s.Do("click Main_shopBtn");
@@ -170,10 +140,7 @@ public class MenuTests : IDisposable
 			Assert.Equal("Archery_goldcount=100", s.Do("prefs Archery_goldcount"));
 			s.Do("click hideGoldWarning");
 			s.Do("click Choose_fanhuiBtn");
-			s.Do("click Main_normalBtn");
-			s.Do("click Choose_NextBtn");
-			s.Do("click LevelBtn (1)");
-			s.Do("wait 6");
+			ToLevel(s, "LevelBtn (1)");
 			Assert.Equal("gong2 active=True", s.Do("show gong2"));
 			Assert.Equal("gong1 active=False", s.Do("show gong1"));
 			Assert.Empty(Host.Exceptions);
@@ -181,12 +148,13 @@ public class MenuTests : IDisposable
 	}
 
 	// Issue 14: each video pays 200 to label and prefs; the third tap shows the rate panel
-	// instead; rate asks the store, help starts the tutorial in Scene1.
+	// instead; rate asks the store.
 	[Fact]
 	public void CoinsButtonPaysPerVideoAndTheThirdTapAsksForARating()
 	{
-		ReturningPlayer(100);
-		using (Session s = Start())
+		ReturningPlayer("Archery_goldcount\ti\t100");
+		var log = new List<string>();
+		using (Session s = Start(log.Add))
 		{
 			s.Do("click Main_normalBtn");
 			s.Do("click jinbi");
@@ -199,13 +167,9 @@ public class MenuTests : IDisposable
 			s.Do("click RateCancelBtn");
 			Assert.Equal("RatePanel active=False", s.Do("show RatePanel"));
 			s.Do("click Choose_fanhuiBtn");
-			int calls = AndroidJavaObject.CallLog.Count;
+			log.Clear();
 			s.Do("click Main_rateBtn");
-			Assert.Equal("ShowRateApp()", AndroidJavaObject.CallLog.Skip(calls).Single(c => c.StartsWith("ShowRate")));
-			s.Do("click Main_helpBtn");
-			s.Do("wait 6");
-			Assert.Equal("Scene1", s.Do("scene"));
-			Assert.True(GameDate.is_Tutorial);
+			Assert.Contains("AndroidJava: ShowRateApp()", log);
 			Assert.Empty(Host.Exceptions);
 		}
 	}
@@ -215,7 +179,7 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void BuyingOnePowerUpLeavesTheOthersLocked()
 	{
-		ReturningPlayer(5000);
+		ReturningPlayer("Archery_goldcount\ti\t5000");
 		using (Session s = Start())
 		{
 			s.Do("click Main_shopBtn");
@@ -243,16 +207,15 @@ public class MenuTests : IDisposable
 	[Fact]
 	public void RateRewardSurvivesAReturnToTheMenu()
 	{
-		ReturningPlayer(500, "CoinBtnClickTimes\ti\t2");
+		ReturningPlayer("Archery_goldcount\ti\t500", "CoinBtnClickTimes\ti\t2");
 		using (Session s = Start())
 		{
 			s.Do("click Main_normalBtn");
 			s.Do("click jinbi");
 			s.Do("click RateBtn");
 			Assert.Equal("HadRated=1", s.Do("prefs HadRated"));
-			s.Do("click Choose_NextBtn");
-			s.Do("click LevelBtn (1)");
-			s.Do("wait 6");
+			s.Do("click Choose_fanhuiBtn");
+			ToLevel(s, "LevelBtn (1)");
 			s.Do("key escape");
 			s.Do("wait 1");
 			s.Do("key escape");

@@ -8,7 +8,7 @@ using Xunit;
 // the score mode with its rounds, and two players taking turns. Shots land where the game's
 // random parts put the targets and the opponent's arrows, so the tests check the rules the
 // results must follow, not the values.
-public class ModeTests
+public class ModeTests : Drive
 {
 	// Text of a label as `show` prints it.
 	static string Text(Session s, string name)
@@ -36,22 +36,21 @@ public class ModeTests
 	// the arrow fly, land and the camera come back.
 	static void Shot(Session s, int x, int y)
 	{
-		Drive.Draw(s, x, y, 6);
+		Draw(s, x, y, 6);
 		s.Do("wait 10");
 	}
 
 	[Fact]
 	public void ChallengeAgainstTheComputerRunsToTheResultAndTheNextLevel()
 	{
-		using var s = new Session();
-		s.Do("wait 3");
+		using var s = Start();
 		s.Do("click Main_challengeBtn");
 		Assert.Equal("", s.Do("click ChallengeLevel1"));
 		s.Do("wait 2");
 		Assert.Equal("Scene1", s.Do("scene"));
 		Assert.Equal(1, Pref(s, "Archery_challengeModeLevel"));
 		Assert.Contains("active=False", s.Do("show challengeMode_blackbg"));
-		Drive.FirstTap(s);
+		FirstTap(s);
 
 		// five arrows for the player
 		for (int left = 4; left >= 0; left--)
@@ -112,13 +111,12 @@ public class ModeTests
 	[Fact]
 	public void ChallengeScoreModeCountsArrowsByRingAndKeepsTheScoreAcrossRounds()
 	{
-		using var s = new Session();
-		s.Do("wait 3");
+		using var s = Start();
 		s.Do("click Main_challengeScoreMode");
 		s.Do("wait 2");
 		Assert.Equal("R1-1A", Text(s, "arrow_CanUse"));
 		Assert.Equal(10, Number(s, "arrow_Max"));
-		Drive.FirstTap(s);
+		FirstTap(s);
 
 		// round 1: rings 10, 9, 8, 4 and then 10s (the aim for each is found by trying)
 		var aims = new List<int[]> { new[] { 1000, 360 }, new[] { 740, 360 }, new[] { 700, 360 }, new[] { 300, 100 } };
@@ -153,7 +151,7 @@ public class ModeTests
 		Assert.Equal("R2-11A", Text(s, "arrow_CanUse"));
 		Assert.Equal(score, Number(s, "score"));
 		Assert.Equal(arrows, Number(s, "arrow_Max"));
-		Drive.FirstTap(s);
+		FirstTap(s);
 
 		// round 2 (the target further off): shots wide of it until the arrows run out
 		for (int i = 0; i < 12 && Text(s, "challengeMode_title") == ""; i++)
@@ -170,12 +168,11 @@ public class ModeTests
 	[Fact]
 	public void TwoPlayersShootInTurnAndTheEndPanelNamesTheWinner()
 	{
-		using var s = new Session();
-		s.Do("wait 3");
+		using var s = Start();
 		s.Do("click Main_TwoplayerChallengeMode");
 		s.Do("wait 2");
 		Assert.Equal("Scene1", s.Do("scene"));
-		Drive.FirstTap(s);
+		FirstTap(s);
 
 		// ten arrows, player 1 first; each ring goes only to the one who shot
 		int p1 = 0, p2 = 0;

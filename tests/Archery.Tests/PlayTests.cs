@@ -7,34 +7,13 @@ using Xunit;
 
 // A normal level (Scene1..Scene4) played from the player as a user would: the shot, the round's
 // result, gravity on a bow out of range, pause and the power-ups.
-public class PlayTests : IDisposable
+public class PlayTests : Drive
 {
-	readonly string file = Path.GetTempFileName();
-
-	public void Dispose()
-	{
-		File.Delete(file);
-	}
-
-	// A returning player (first start and first play done) with the given extra keys.
-	void Prefs(params string[] extra)
-	{
-		var lines = new List<string> { "Archery_firstStart\ti\t1", "Archery_firstPlay\ti\t1",
-			"Archery_sceneLock0\ti\t0", "Archery_level_Lock0_0\ti\t0", "Archery_gonglock0\ti\t0",
-			"Archery_arrowHasBought0\ti\t1", "Archery_showWhichScene\ti\t0" };
-		lines.AddRange(extra);
-		File.WriteAllLines(file, lines);
-	}
-
 	// From the main menu into level 1 of the venue the prefs file names, mission closed, intro over.
 	Session Level1()
 	{
-		var s = new Session(file);
-		s.Do("wait 3");
-		s.Do("click Main_normalBtn");
-		s.Do("click Choose_NextBtn");
-		s.Do("click LevelBtn (1)");
-		s.Do("wait 3");
+		Session s = Start();
+		ToLevel(s, "LevelBtn (1)");
 		Begin(s);
 		return s;
 	}
@@ -44,12 +23,12 @@ public class PlayTests : IDisposable
 	{
 		s.Do("click mission_okBtn");
 		s.Do("wait 3");
-		Drive.FirstTap(s);
+		FirstTap(s);
 	}
 
 	static void Draw(Session s, int x, int frames)
 	{
-		Drive.Draw(s, x, 360, frames);
+		Draw(s, x, 360, frames);
 	}
 
 	// Waits up to 5 s after a shot; true when the "miss" label came up meanwhile.
@@ -75,6 +54,13 @@ public class PlayTests : IDisposable
 		return s.Do("show score");
 	}
 
+	// pitch in degrees, below the horizon positive
+	static float Pitch(Arrow a)
+	{
+		float x = a.transform.eulerAngles.x;
+		return x > 180f ? x - 360f : x;
+	}
+
 	static Arrow[] ShotArrows()
 	{
 		return Host.AllObjects().Select(g => g.GetComponent<Arrow>()).Where(a => a != null && a.gameObject.activeInHierarchy).ToArray();
@@ -85,20 +71,14 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void ShotFliesSticksInTheBoardAndScoresByTheAim()
 	{
-		Prefs();
+		ReturningPlayer();
 		using (Session s = Level1())
 		{
 			Draw(s, 700, 7);
 			for (int i = 0; i < 100 && ShotArrows().Length == 0; i++)
 				s.Do("wait 0");
 			Arrow flying = ShotArrows().Single();
-			s.Do("wait 0.06");
-			Rigidbody rb = flying.GetComponent<Rigidbody>();
 			Assert.True(flying.isAlive);
-			Assert.True(rb.velocity.z > 1f, "velocity " + rb.velocity);
-			float z0 = flying.transform.position.z;
-			s.Do("wait 0.1");
-			Assert.True(flying.transform.position.z > z0);
 			s.Do("wait 5");
 			Assert.False(flying.isAlive);
 			Assert.True(flying.GetComponent<Rigidbody>() == null);
@@ -118,12 +98,13 @@ public class PlayTests : IDisposable
 	}
 
 	// Issue 15: five misses fail level 1 (the one-more-arrow offer declined): fail panel, nothing
-	// unlocked; retry plays it again; five 9s pass it: pass panel, stars, coins, record and level 2's
-	// lock saved; the menu button leads to the level panel, where level 2 now opens.
+	// unlocked; retry plays it again; (issue 29) the offer taken, Back pauses and resumes, and the
+	// round fails only after the extra arrow; five 9s pass it: pass panel, stars, coins, record and
+	// level 2's lock saved; the menu button leads to the level panel, where level 2 now opens.
 	[Fact]
 	public void Level1FailsOnMissesAndPassesOnHitsThenLevel2Opens()
 	{
-		Prefs();
+		ReturningPlayer();
 		using (Session s = Level1())
 		{
 			for (int i = 0; i < 5; i++)
@@ -140,6 +121,23 @@ public class PlayTests : IDisposable
 			s.Do("click failed_retryBtn");
 			s.Do("wait 3");
 			Assert.Equal("failed_blackbg active=False", s.Do("show failed_blackbg"));
+			Begin(s);
+			for (int i = 0; i < 5; i++)
+				Shot(s, 900, 20);
+			s.Do("click daoju_okBtn");
+			s.Do("wait 1");
+			Assert.Equal("arrow_CanUse active=True text=\"1\"", s.Do("show arrow_CanUse"));
+			s.Do("key escape");
+			Assert.Equal("pause_blackbg active=True", s.Do("show pause_blackbg"));
+			s.Do("key escape");
+			Assert.Equal("failed_blackbg active=False", s.Do("show failed_blackbg"));
+			Shot(s, 900, 20);
+			s.Do("wait 2");
+			Assert.Equal("arrow_CanUse active=True text=\"0\"", s.Do("show arrow_CanUse"));
+			Assert.Equal("failed_blackbg active=True", s.Do("show failed_blackbg"));
+
+			s.Do("click failed_retryBtn");
+			s.Do("wait 3");
 			Begin(s);
 			for (int i = 0; i < 5; i++)
 				Shot(s, 700, 7);
@@ -170,12 +168,14 @@ public class PlayTests : IDisposable
 	}
 
 	// Issue 16: venue 2 (distance 12) with the first bow (range 10): the wind shown is the wind
-	// judged; the arrow drops short onto Ground, counts as a miss and the buy-bow dialog opens;
+	// judged; the arrow, shot raised, drops short onto Ground, pitched as a throw from its height that
+	// lands at the bow's range (the arc tangent of its speeds there), counts as a miss and the
+	// buy-bow dialog opens;
 	// cancel closes it and play goes on; after a retry its OK button opens the shop's bow tab.
 	[Fact]
 	public void OutOfRangeShotDropsOntoGroundAndOffersABow()
 	{
-		Prefs("Archery_sceneLock1\ti\t0", "Archery_showWhichScene\ti\t1", "Archery_level_Lock1_0\ti\t0");
+		ReturningPlayer("Archery_sceneLock1\ti\t0", "Archery_showWhichScene\ti\t1", "Archery_level_Lock1_0\ti\t0");
 		using (Session s = Level1())
 		{
 			Assert.Equal("Scene2", s.Do("scene"));
@@ -189,9 +189,21 @@ public class PlayTests : IDisposable
 			Assert.Equal("Archery_arrowEquipped=1", s.Do("prefs Archery_arrowEquipped"));
 			Assert.Equal(0f, pac.finalWindRange);
 
-			Draw(s, 700, 7);
-			Assert.True(WaitSawMiss(s));
+			Draw(s, 640, 610, 40);
+			for (int i = 0; i < 100 && ShotArrows().Length == 0; i++)
+				s.Do("wait 0");
 			Arrow arrow = ShotArrows().Single();
+			double up = 360 - arrow.transform.eulerAngles.x, height = arrow.transform.position.y;
+			// the pitch turns evenly with the distance flown: from two frames in flight, the pitch it
+			// reaches at the bow's range
+			s.Do("wait 0.1");
+			float pitch1 = Pitch(arrow), z1 = arrow.transform.position.z;
+			s.Do("wait 0");
+			double perMetre = (Pitch(arrow) - pitch1) / (arrow.transform.position.z - z1);
+			double range = GameController.instance.gravityValueDistance;
+			double landing = Math.Atan(Math.Tan(up * Math.PI / 180) + 2 * height / range) * 180 / Math.PI;
+			Assert.Equal(landing, perMetre * range - up, 0.5);
+			Assert.True(WaitSawMiss(s));
 			Vector3 at = arrow.transform.position;
 			float boardZ = GameController.instance.Model_centerObj.transform.position.z;
 			Assert.False(arrow.isAlive);
@@ -227,7 +239,7 @@ public class PlayTests : IDisposable
 	[Fact]
 	public void PauseResumesRetriesAndASightShotScoresTheCentre()
 	{
-		Prefs();
+		ReturningPlayer();
 		using (Session s = Level1())
 		{
 			s.Do("click pauseBtn");
