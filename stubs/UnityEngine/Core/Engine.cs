@@ -90,7 +90,7 @@ namespace UnityEngine
 				object r = m.Invoke(c, args);
 				IEnumerator e = r as IEnumerator;
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (e != null && (object)mb != null) StartCoroutine(mb, e, null);
+				if (e != null && (object)mb != null) StartCoroutine(mb, e);
 			}
 			catch (Exception e) { LogException(e, c.GetType().Name + "." + name); }
 		}
@@ -113,14 +113,6 @@ namespace UnityEngine
 			if (Object.IsNull(go)) return;
 			if (!Deliver(go, name, value, hasValue) && options == SendMessageOptions.RequireReceiver)
 				Host.WriteLog("SendMessage " + name + " has no receiver!");
-		}
-		internal static void BroadcastMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
-		{
-			if (Object.IsNull(go)) return;
-			bool any = false;
-			foreach (GameObject g in Subtree(go)) any |= Deliver(g, name, value, hasValue);
-			if (!any && options == SendMessageOptions.RequireReceiver)
-				Host.WriteLog("BroadcastMessage " + name + " has no receiver!");
 		}
 		// to every component of the object that has the method (inactive objects get no messages)
 		internal static bool Deliver(GameObject go, string name, object value, bool hasValue)
@@ -277,12 +269,6 @@ namespace UnityEngine
 				if (ReferenceEquals(p.owner, mb) && (name == null || p.name == name)) p.dead = true;
 			s_invokes.RemoveAll(p => p.dead);
 		}
-		internal static bool IsInvoking(MonoBehaviour mb, string name)
-		{
-			foreach (PendingInvoke p in s_invokes)
-				if (!p.dead && ReferenceEquals(p.owner, mb) && (name == null || p.name == name)) return true;
-			return false;
-		}
 		internal static void RunInvokes()
 		{
 			PendingInvoke[] now = s_invokes.ToArray();
@@ -303,7 +289,7 @@ namespace UnityEngine
 		internal const int WaitNone = 0, WaitFrame = 1, WaitTime = 2, WaitEnd = 3, WaitAsync = 4, WaitChild = 5;
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 
-		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour mb, IEnumerator routine)
 		{
 			if (routine == null || Object.IsNull(mb)) return null;
 			if (!mb.m_go.activeInHierarchy && SuspendLife == 0)
@@ -311,7 +297,7 @@ namespace UnityEngine
 				Host.WriteLog("Coroutine couldn't be started because the game object '" + mb.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { m_owner = mb, m_routine = routine, m_methodName = methodName };
+			Coroutine co = new Coroutine { m_owner = mb, m_routine = routine };
 			s_coroutines.Add(co);
 			Advance(co);
 			return co;

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.GameObject (engine not available here): name, tag, active state, components,
-// Find by name or path (active objects only), tag searches, SendMessage/BroadcastMessage.
+// Find by name or path (active objects only), tag searches, SendMessage.
 using System;
 using System.Collections.Generic;
 
@@ -142,14 +142,8 @@ namespace UnityEngine
 		}
 
 		// messages
-		public void SendMessage(string methodName) { Engine.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { Engine.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Engine.SendMessage(this, methodName, null, false, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Engine.SendMessage(this, methodName, value, true, options); }
-		public void BroadcastMessage(string methodName) { Engine.BroadcastMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, object parameter) { Engine.BroadcastMessage(this, methodName, parameter, true, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Engine.BroadcastMessage(this, methodName, null, false, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Engine.BroadcastMessage(this, methodName, parameter, true, options); }
 
 		// searches (active objects only; templates are never active)
 		public static GameObject Find(string name)

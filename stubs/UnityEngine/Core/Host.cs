@@ -39,8 +39,6 @@ namespace UnityEngine
 			if ((object)g == null) WriteLog("Host.Prefab: no prefab registered for '" + path + "'");
 			return g;
 		}
-		public static bool IsTemplate(GameObject go) { return !Object.IsNull(go) && go.m_template; }
-		public static bool IsPlaceholder(GameObject go) { return !Object.IsNull(go) && go.m_placeholder; }
 
 		// running
 		public static void Start(string firstScene) { Engine.LoadNow(firstScene, false); }
@@ -70,8 +68,6 @@ namespace UnityEngine
 		public static void TouchMove(float x, float y) { Input.QueueMove(x, y); }
 		public static void TouchEnd() { Input.QueueEnd(); }
 		public static void KeyDown(KeyCode key) { Input.QueueKey(key); }
-		// true while queued input has not been latched by a frame yet
-		public static bool InputPending { get { return Input.Busy; } }
 
 		// builder support
 		public static T Add<T>(GameObject go, params string[] keepEmpty) where T : Component

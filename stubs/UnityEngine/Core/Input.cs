@@ -9,8 +9,7 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-		Menu = 319, Mouse0 = 323, Mouse1 = 324
+		Escape = 27
 	}
 
 	public struct Touch
@@ -40,7 +39,6 @@ namespace UnityEngine
 		internal static void QueueMove(float x, float y) { s_events.Enqueue(new Pending { ev = Ev.Move, pos = new Vector2(x, y) }); }
 		internal static void QueueEnd() { s_events.Enqueue(new Pending { ev = Ev.End }); }
 		internal static void QueueKey(KeyCode k) { s_keysQueued.Add(k); }
-		internal static bool Busy { get { return s_events.Count > 0 || s_keysQueued.Count > 0; } }
 
 		// frame step 1: one queued touch event per frame
 		internal static void Latch()

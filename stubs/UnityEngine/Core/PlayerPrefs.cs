@@ -12,31 +12,19 @@ namespace UnityEngine
 	{
 		static readonly SortedDictionary<string, object> s_store = new SortedDictionary<string, object>(StringComparer.Ordinal);
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue)
 		{
 			object v;
 			return s_store.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
-		public static float GetFloat(string key) { return GetFloat(key, 0f); }
-		public static float GetFloat(string key, float defaultValue)
-		{
-			object v;
-			return s_store.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
-		}
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue)
 		{
 			object v;
 			return s_store.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 		public static void SetInt(string key, int value) { s_store[key] = value; }
-		public static void SetFloat(string key, float value) { s_store[key] = value; }
 		public static void SetString(string key, string value) { s_store[key] = value ?? ""; }
 		public static bool HasKey(string key) { return s_store.ContainsKey(key); }
-		public static void DeleteKey(string key) { s_store.Remove(key); }
-		public static void DeleteAll() { s_store.Clear(); }
-		public static void Save() { }
 
 		// host helpers
 		public static string[] Keys() { return new List<string>(s_store.Keys).ToArray(); }

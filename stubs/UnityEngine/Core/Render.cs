@@ -9,7 +9,6 @@ namespace UnityEngine
 	public class Shader : Object
 	{
 		public bool isSupported { get { return true; } }
-		public static Shader Find(string name) { Shader s = new Shader(); s.name = name; return s; }
 	}
 
 	public class Material : Object
@@ -17,11 +16,6 @@ namespace UnityEngine
 		readonly Dictionary<string, Vector2> m_offsets = new Dictionary<string, Vector2>();
 		internal Material() { shader = null; }
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source)
-		{
-			shader = source.shader; color = source.color; mainTexture = source.mainTexture;
-			foreach (KeyValuePair<string, Vector2> kv in source.m_offsets) m_offsets[kv.Key] = kv.Value;
-		}
 		public Shader shader { get; set; }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
@@ -108,15 +102,7 @@ namespace UnityEngine
 
 	public class TrailRenderer : Renderer { }
 
-	public sealed class ParticleSystem : Component
-	{
-		bool m_playing = true;
-		public bool isPlaying { get { return m_playing; } }
-		public void Play() { m_playing = true; }
-		public void Stop() { m_playing = false; }
-		public void Pause() { m_playing = false; }
-		internal override void OnCopiedFrom(Component source, Func<Object, Object> remap) { m_playing = ((ParticleSystem)source).m_playing; }
-	}
+	public sealed class ParticleSystem : Component { }
 
 	public struct LayerMask
 	{
@@ -155,7 +141,6 @@ namespace UnityEngine
 		public void PlayDelayed(float delay) { m_playing = true; m_paused = false; }
 		public void Stop() { m_playing = false; m_paused = false; }
 		public void Pause() { if (m_playing) m_paused = true; }
-		public void UnPause() { m_paused = false; }
 		internal override void OnCopiedFrom(Component source, Func<Object, Object> remap)
 		{
 			AudioSource s = (AudioSource)source;

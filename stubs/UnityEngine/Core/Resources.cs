@@ -2,7 +2,6 @@
 // finds text files under a Resources/ folder and prefabs the host registered; Debug writes to Host.Log.
 using System;
 using System.IO;
-using System.Text;
 
 namespace UnityEngine
 {
@@ -11,7 +10,6 @@ namespace UnityEngine
 		string m_text = "";
 		byte[] m_bytes = new byte[0];
 		public TextAsset() { }
-		public TextAsset(string text) { m_text = text ?? ""; m_bytes = Encoding.UTF8.GetBytes(m_text); }
 		internal TextAsset(string text, byte[] bytes) { m_text = text; m_bytes = bytes; }
 		public string text { get { return m_text; } }
 		public byte[] bytes { get { return m_bytes; } }
@@ -37,8 +35,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Object Load(string path) { return Load(path, typeof(Object)); }
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			if (path == null) return null;
@@ -89,17 +85,9 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.WriteLog(message == null ? "Null" : message.ToString()); }
-		public static void Log(object message, Object context) { Log(message); }
 		public static void LogWarning(object message) { Host.WriteLog("Warning: " + (message == null ? "Null" : message.ToString())); }
-		public static void LogWarning(object message, Object context) { LogWarning(message); }
-		public static void LogError(object message) { Host.WriteLog("Error: " + (message == null ? "Null" : message.ToString())); }
-		public static void LogError(object message, Object context) { LogError(message); }
-		public static void LogException(Exception exception) { Engine.LogException(exception, "LogException"); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 		public static void DrawRay(Vector3 start, Vector3 dir) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 	}
 
 	// immediate-mode GUI: drawing is a no-op, state is kept

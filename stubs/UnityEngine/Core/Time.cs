@@ -32,15 +32,11 @@ namespace UnityEngine
 
 		public static float deltaTime { get { return s_inFixed ? fixedDeltaTime : s_deltaTime; } }
 		public static float unscaledDeltaTime { get { return Host.FrameTime; } }
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float fixedDeltaTime
 		{
 			get { return s_fixedDeltaTime < 0f ? Host.FixedStep : s_fixedDeltaTime; }
 			set { s_fixedDeltaTime = Math.Max(value, 0.0001f); }
 		}
-		public static float time { get { return (float)s_time; } }
-		public static float timeSinceLevelLoad { get { return (float)s_time; } }
-		public static float unscaledTime { get { return (float)s_realtime; } }
 		public static float realtimeSinceStartup { get { return (float)s_realtime; } }
 		public static int frameCount { get { return s_frameCount; } }
 		public static float timeScale
@@ -78,18 +74,6 @@ namespace UnityEngine
 			if (max > min) return (int)(min + (long)(s_rng.NextDouble() * ((long)max - min)));
 			if (max < min) return (int)(max + 1 + (long)(s_rng.NextDouble() * ((long)min - max)));
 			return min;
-		}
-		public static float value { get { return s_rng.Next(0, 0x1000001) / (float)0x1000000; } }
-		public static Vector3 insideUnitSphere
-		{
-			get
-			{
-				while (true)
-				{
-					Vector3 v = new Vector3(Range(-1f, 1f), Range(-1f, 1f), Range(-1f, 1f));
-					if (v.sqrMagnitude <= 1f) return v;
-				}
-			}
 		}
 	}
 
