@@ -22,10 +22,6 @@ namespace UnityEngine
 	{
 		public float time;
 		public string functionName;
-		public string stringParameter;
-		public float floatParameter;
-		public int intParameter;
-		public Object objectReferenceParameter;
 
 		public AnimationEvent() { }
 	}
@@ -62,15 +58,7 @@ namespace UnityEngine
 		}
 
 		public WrapMode wrapMode { get { return m_WrapMode; } set { m_WrapMode = value; } }
-		public float frameRate { get; set; } = 60f;
 		public bool legacy { get; set; } = true;
-		public bool empty { get { return curves.Count == 0; } }
-
-		public AnimationEvent[] events
-		{
-			get { return m_Events.ToArray(); }
-			set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); SortEvents(); }
-		}
 
 		public void AddEvent(AnimationEvent evt)
 		{
@@ -88,8 +76,6 @@ namespace UnityEngine
 			curves.RemoveAll(c => c.path == (relativePath ?? "") && c.type == type && c.property == propertyName);
 			if (curve != null) curves.Add(new CurveBinding { path = relativePath ?? "", type = type, property = propertyName, curve = curve });
 		}
-
-		public void ClearCurves() { curves.Clear(); }
 
 		void SortEvents()
 		{
@@ -130,19 +116,12 @@ namespace UnityEngine
 		public string name { get { return m_Name; } set { m_Name = value; } }
 		public AnimationClip clip { get { return m_Clip; } }
 		public float length { get { return m_Clip != null ? m_Clip.length : 0f; } }
-		public bool enabled { get { return playing; } set { if (value && !playing) justStarted = true; playing = value; } }
 		public float time { get { return m_Time; } set { m_Time = value; } }
 
 		public float normalizedTime
 		{
 			get { float l = length; return l > 0f ? m_Time / l : 0f; }
 			set { m_Time = value * length; }
-		}
-
-		public float normalizedSpeed
-		{
-			get { float l = length; return l > 0f ? speed / l : 0f; }
-			set { speed = value * length; }
 		}
 
 		// The wrap actually used: the state's own, else the component's, else Once.
@@ -219,19 +198,6 @@ namespace UnityEngine
 			m_States.Add(new AnimationState(this, clip, newName));
 		}
 
-		public void RemoveClip(string clipName)
-		{
-			m_States.RemoveAll(s => s.name == clipName);
-		}
-
-		public AnimationClip GetClip(string name)
-		{
-			AnimationState s = GetState(name);
-			return s != null ? s.clip : null;
-		}
-
-		public int GetClipCount() { return m_States.Count; }
-
 		// Plays the named state, stopping the others; a state already playing is not rewound.
 		// A missing name does nothing and returns false.
 		public bool Play(string animation)
@@ -248,39 +214,16 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool Play()
-		{
-			if (m_Clip != null) return Play(m_Clip.name);
-			return m_States.Count > 0 && Play(m_States[0].name);
-		}
-
 		// Stopping rewinds.
 		public void Stop()
 		{
 			foreach (AnimationState s in m_States) { s.playing = false; s.time = 0f; }
 		}
 
-		public void Stop(string name)
-		{
-			AnimationState s = GetState(name);
-			if (s != null) { s.playing = false; s.time = 0f; }
-		}
-
 		public bool IsPlaying(string name)
 		{
 			AnimationState s = GetState(name);
 			return s != null && s.playing;
-		}
-
-		public void Rewind()
-		{
-			foreach (AnimationState s in m_States) s.time = 0f;
-		}
-
-		public void Rewind(string name)
-		{
-			AnimationState s = GetState(name);
-			if (s != null) s.time = 0f;
 		}
 
 		public IEnumerator GetEnumerator()
@@ -330,10 +273,7 @@ namespace UnityEngine
 				if (this == null) return;
 				GameObject go = gameObject;
 				if (go == null) return;
-				object arg = null;
-				if (e.objectReferenceParameter != null) arg = e.objectReferenceParameter;
-				else if (!string.IsNullOrEmpty(e.stringParameter)) arg = e.stringParameter;
-				Physics.Send(go, e.functionName, arg);
+				Physics.Send(go, e.functionName, null);
 			}
 		}
 

@@ -14,11 +14,6 @@ namespace UnityEngine
 			m_Time = time; m_Value = value; m_InTangent = 0f; m_OutTangent = 0f;
 		}
 
-		public Keyframe(float time, float value, float inTangent, float outTangent)
-		{
-			m_Time = time; m_Value = value; m_InTangent = inTangent; m_OutTangent = outTangent;
-		}
-
 		public float time { get { return m_Time; } set { m_Time = value; } }
 		public float value { get { return m_Value; } set { m_Value = value; } }
 		public float inTangent { get { return m_InTangent; } set { m_InTangent = value; } }
@@ -37,32 +32,8 @@ namespace UnityEngine
 
 		public AnimationCurve() { }
 
-		public Keyframe[] keys
-		{
-			get { return m_Keys.ToArray(); }
-			set { m_Keys.Clear(); if (value != null) m_Keys.AddRange(value); Sort(); }
-		}
-
 		public int length { get { return m_Keys.Count; } }
 		public Keyframe this[int index] { get { return m_Keys[index]; } }
-
-		public int AddKey(float time, float value) { return AddKey(new Keyframe(time, value)); }
-
-		public int AddKey(Keyframe key)
-		{
-			for (int i = 0; i < m_Keys.Count; i++)
-				if (m_Keys[i].time == key.time) return -1;
-			m_Keys.Add(key);
-			Sort();
-			return m_Keys.IndexOf(key);
-		}
-
-		// A straight line between two points (tangents = slope).
-		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-		{
-			float s = timeEnd != timeStart ? (valueEnd - valueStart) / (timeEnd - timeStart) : 0f;
-			return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, s), new Keyframe(timeEnd, valueEnd, s, 0f));
-		}
 
 		public float Evaluate(float time)
 		{

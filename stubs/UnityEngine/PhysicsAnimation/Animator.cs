@@ -9,8 +9,7 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		internal string m_Name;
-		internal float m_NormalizedTime, m_Length, m_Speed;
-		internal bool m_Loop;
+		internal float m_NormalizedTime;
 
 		// "Dead" or "Base Layer.Dead".
 		public bool IsName(string name)
@@ -21,11 +20,6 @@ namespace UnityEngine
 
 		// Grows past 1: the integer part counts the loops done.
 		public float normalizedTime { get { return m_NormalizedTime; } }
-		public float length { get { return m_Length; } }
-		public float speed { get { return m_Speed; } }
-		public bool loop { get { return m_Loop; } }
-		public int shortNameHash { get { return Animator.StringToHash(m_Name ?? ""); } }
-		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + (m_Name ?? "")); } }
 	}
 
 	public class Animator : Behaviour
@@ -50,8 +44,6 @@ namespace UnityEngine
 		List<State> m_States = new List<State>();
 		List<Transition> m_Transitions = new List<Transition>();
 		Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
-		Dictionary<string, float> m_Floats = new Dictionary<string, float>();
-		Dictionary<string, int> m_Ints = new Dictionary<string, int>();
 		HashSet<string> m_Triggers = new HashSet<string>();
 		string m_Default;
 		State m_Current;
@@ -93,55 +85,19 @@ namespace UnityEngine
 			m_Transitions.Add(new Transition { from = fromState, parameter = parameter, value = value, to = toState });
 		}
 
-		// When the non-looping fromState reaches its end, go to toState.
-		public void AddExitTransition(string fromState, string toState)
-		{
-			m_Transitions.Add(new Transition { from = fromState, parameter = null, to = toState });
-		}
-
 		// ---- Unity API
 
 		public void SetTrigger(string name) { if (name != null) m_Triggers.Add(name); }
-		public void ResetTrigger(string name) { if (name != null) m_Triggers.Remove(name); }
 		public void SetBool(string name, bool value) { if (name != null) m_Bools[name] = value; }
 		public bool GetBool(string name) { bool v; return name != null && m_Bools.TryGetValue(name, out v) && v; }
-		public void SetFloat(string name, float value) { if (name != null) m_Floats[name] = value; }
-		public float GetFloat(string name) { float v; return name != null && m_Floats.TryGetValue(name, out v) ? v : 0f; }
-		public void SetInteger(string name, int value) { if (name != null) m_Ints[name] = value; }
-		public int GetInteger(string name) { int v; return name != null && m_Ints.TryGetValue(name, out v) ? v : 0; }
-
-		// Jumps straight to a state.
-		public void Play(string stateName) { Play(stateName, 0, 0f); }
-		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
-		public void Play(string stateName, int layer, float normalizedTime)
-		{
-			State s = FindState(stateName);
-			if (s == null) return;
-			m_Current = s;
-			m_Time = normalizedTime * s.length;
-		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			var info = new AnimatorStateInfo();
 			if (m_Current == null) return info;
 			info.m_Name = m_Current.name;
-			info.m_Length = m_Current.length;
-			info.m_Loop = m_Current.loop;
-			info.m_Speed = m_Speed;
 			info.m_NormalizedTime = m_Current.length > 0f ? m_Time / m_Current.length : 0f;
 			return info;
-		}
-
-		public static int StringToHash(string name)
-		{
-			// FNV-1a, stable across runs.
-			unchecked
-			{
-				int h = (int)2166136261;
-				foreach (char c in name ?? "") h = (h ^ c) * 16777619;
-				return h;
-			}
 		}
 
 		State FindState(string name)
@@ -197,8 +153,6 @@ namespace UnityEngine
 			foreach (State st in s.m_States) m_States.Add(new State { name = st.name, length = st.length, loop = st.loop });
 			m_Transitions = new List<Transition>(s.m_Transitions);
 			m_Bools = new Dictionary<string, bool>(s.m_Bools);
-			m_Floats = new Dictionary<string, float>(s.m_Floats);
-			m_Ints = new Dictionary<string, int>(s.m_Ints);
 			m_Triggers = new HashSet<string>(s.m_Triggers);
 			m_Default = s.m_Default;
 			m_Current = s.m_Current != null ? FindState(s.m_Current.name) : null;

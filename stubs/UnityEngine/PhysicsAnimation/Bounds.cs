@@ -26,49 +26,6 @@ namespace UnityEngine
 			m_Center = min + m_Extents;
 		}
 
-		public void Encapsulate(Vector3 point)
-		{
-			SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-		}
-
-		public void Encapsulate(Bounds b)
-		{
-			SetMinMax(Vector3.Min(min, b.min), Vector3.Max(max, b.max));
-		}
-
-		public void Expand(float amount)
-		{
-			m_Extents = m_Extents + new Vector3(amount, amount, amount) * 0.5f;
-		}
-
-		public bool Contains(Vector3 p)
-		{
-			Vector3 a = min, b = max;
-			return p.x >= a.x && p.x <= b.x && p.y >= a.y && p.y <= b.y && p.z >= a.z && p.z <= b.z;
-		}
-
-		// Touching faces count as intersecting, as in Unity.
-		public bool Intersects(Bounds o)
-		{
-			Vector3 a = min, b = max, c = o.min, d = o.max;
-			return a.x <= d.x && b.x >= c.x && a.y <= d.y && b.y >= c.y && a.z <= d.z && b.z >= c.z;
-		}
-
-		// Slab test; distance along the ray to the entry point (0 when the origin is inside).
-		public bool IntersectRay(Ray ray, out float distance)
-		{
-			float enter, exit;
-			bool hit = RaySlab(ray.origin, ray.direction, min, max, out enter, out exit);
-			distance = hit ? Math.Max(enter, 0f) : 0f;
-			return hit;
-		}
-
-		public bool IntersectRay(Ray ray)
-		{
-			float d;
-			return IntersectRay(ray, out d);
-		}
-
 		// Entry/exit parameters of o + t*d through the box [a,b]; false when it misses or lies behind.
 		internal static bool RaySlab(Vector3 o, Vector3 d, Vector3 a, Vector3 b, out float enter, out float exit)
 		{
@@ -116,14 +73,11 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		internal Collider m_Collider;
-		internal Vector3 m_Point, m_Normal;
+		internal Vector3 m_Point;
 		internal float m_Distance;
 
 		public Vector3 point { get { return m_Point; } set { m_Point = value; } }
-		public Vector3 normal { get { return m_Normal; } set { m_Normal = value; } }
 		public float distance { get { return m_Distance; } set { m_Distance = value; } }
-		public Collider collider { get { return m_Collider; } }
-		public Rigidbody rigidbody { get { return m_Collider != null ? m_Collider.attachedRigidbody : null; } }
 		// Unity: the rigidbody's transform when the collider has one, else the collider's.
 		public Transform transform
 		{

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.Camera (engine not available here): a perspective (or orthographic)
-// camera at its transform, for ScreenPointToRay / WorldToScreenPoint; render settings are kept as state.
+// camera at its transform, for ScreenPointToRay; render settings are kept as state.
 using System;
 using System.Collections.Generic;
 
@@ -10,13 +10,11 @@ namespace UnityEngine
 		internal static readonly List<Camera> all = new List<Camera>();
 
 		float m_FieldOfView = 60f;
-		float m_Near = 0.3f, m_Far = 1000f;
+		float m_Near = 0.3f;
 		float m_Aspect = -1f;             // < 0: from the screen size
 		bool m_Orthographic;
 		float m_OrthographicSize = 5f;
 		int m_CullingMask = -1;
-		float m_Depth;
-		Color m_BackgroundColor;
 
 		public Camera()
 		{
@@ -35,31 +33,14 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera[] allCameras
-		{
-			get
-			{
-				all.RemoveAll(c => c == null);
-				return all.FindAll(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
-			}
-		}
-
-		public float fieldOfView { get { return m_FieldOfView; } set { m_FieldOfView = value; } }
-		public float nearClipPlane { get { return m_Near; } set { m_Near = value; } }
-		public float farClipPlane { get { return m_Far; } set { m_Far = value; } }
 		public float aspect
 		{
 			get { return m_Aspect > 0f ? m_Aspect : (float)Screen.width / Math.Max(1, Screen.height); }
 			set { m_Aspect = value; }
 		}
-		public void ResetAspect() { m_Aspect = -1f; }
 		public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
 		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
 		public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
-		public float depth { get { return m_Depth; } set { m_Depth = value; } }
-		public Color backgroundColor { get { return m_BackgroundColor; } set { m_BackgroundColor = value; } }
-		public int pixelWidth { get { return Screen.width; } }
-		public int pixelHeight { get { return Screen.height; } }
 
 		// Screen pixels (origin bottom-left) to a world ray starting on the near plane.
 		public Ray ScreenPointToRay(Vector3 position)
@@ -78,42 +59,14 @@ namespace UnityEngine
 			return new Ray(pos + dir * m_Near, dir);
 		}
 
-		// World point to screen pixels; z is the distance in front of the camera.
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Transform t = transform;
-			Vector3 d = position - t.position;
-			float cx = Vector3.Dot(d, t.right), cy = Vector3.Dot(d, t.up), cz = Vector3.Dot(d, t.forward);
-			float vx, vy;
-			if (m_Orthographic)
-			{
-				vx = cx / (m_OrthographicSize * aspect);
-				vy = cy / m_OrthographicSize;
-			}
-			else
-			{
-				float tan = (float)Math.Tan(m_FieldOfView * 0.5f * Math.PI / 180.0);
-				float z = Math.Abs(cz) < 1e-6f ? 1e-6f : cz;
-				vx = cx / (z * tan * aspect);
-				vy = cy / (z * tan);
-			}
-			return new Vector3((vx + 1f) * 0.5f * Screen.width, (vy + 1f) * 0.5f * Screen.height, cz);
-		}
-
-		public Vector3 WorldToViewportPoint(Vector3 position)
-		{
-			Vector3 s = WorldToScreenPoint(position);
-			return new Vector3(s.x / Math.Max(1, Screen.width), s.y / Math.Max(1, Screen.height), s.z);
-		}
-
 		internal override void OnCopiedFrom(Component source, Func<Object, Object> remap)
 		{
 			base.OnCopiedFrom(source, remap);
 			Camera s = source as Camera;
 			if (s == null) return;
-			m_FieldOfView = s.m_FieldOfView; m_Near = s.m_Near; m_Far = s.m_Far; m_Aspect = s.m_Aspect;
+			m_FieldOfView = s.m_FieldOfView; m_Near = s.m_Near; m_Aspect = s.m_Aspect;
 			m_Orthographic = s.m_Orthographic; m_OrthographicSize = s.m_OrthographicSize;
-			m_CullingMask = s.m_CullingMask; m_Depth = s.m_Depth; m_BackgroundColor = s.m_BackgroundColor;
+			m_CullingMask = s.m_CullingMask;
 		}
 
 		internal override void OnDestroyedByEngine()

@@ -57,32 +57,13 @@ namespace UnityEngine
 			hitInfo.m_Collider = this;
 			hitInfo.m_Distance = enter;
 			hitInfo.m_Point = ray.GetPoint(enter);
-			hitInfo.m_Normal = FaceNormal(hitInfo.m_Point, b);
 			return true;
 		}
 
-		static Vector3 FaceNormal(Vector3 p, Bounds b)
+		// World AABB of a local box under t, taking the whole transform (position, rotation, scale) into account
+		// (also Renderer.bounds).
+		internal static Bounds WorldBox(Transform t, Vector3 localCenter, Vector3 localSize)
 		{
-			Vector3 d = p - b.center, e = b.extents;
-			float best = -1f;
-			Vector3 n = Vector3.zero;
-			for (int i = 0; i < 3; i++)
-			{
-				float r = e[i] > 1e-6f ? Math.Abs(d[i]) / e[i] : 1f;
-				if (r > best)
-				{
-					best = r;
-					n = Vector3.zero;
-					n[i] = d[i] >= 0 ? 1f : -1f;
-				}
-			}
-			return n;
-		}
-
-		// World AABB of a local box, taking the whole transform (position, rotation, scale) into account.
-		internal Bounds WorldBox(Vector3 localCenter, Vector3 localSize)
-		{
-			Transform t = transform;
 			Vector3 h = localSize * 0.5f;
 			Vector3 mn = Vector3.zero, mx = Vector3.zero;
 			for (int i = 0; i < 8; i++)
@@ -123,7 +104,7 @@ namespace UnityEngine
 
 		internal override Bounds ComputeBounds()
 		{
-			return WorldBox(m_Center, m_Size);
+			return WorldBox(transform, m_Center, m_Size);
 		}
 
 		internal override void OnCopiedFrom(Component source, Func<Object, Object> remap)

@@ -9,15 +9,9 @@ namespace UnityEngine
 	{
 		internal Collider m_Collider;
 		internal Rigidbody m_Rigidbody;
-		internal Vector3 m_RelativeVelocity;
 
-		// The collider we hit, and its body.
-		public Collider collider { get { return m_Collider; } }
-		public Rigidbody rigidbody { get { return m_Rigidbody; } }
-		public Vector3 relativeVelocity { get { return m_RelativeVelocity; } }
 		// Unity: the body's transform when the other collider has one, else the collider's.
 		public Transform transform { get { return m_Rigidbody != null ? m_Rigidbody.transform : (m_Collider != null ? m_Collider.transform : null); } }
-		public GameObject gameObject { get { Transform t = transform; return t != null ? t.gameObject : null; } }
 	}
 
 	public static class Physics
@@ -37,22 +31,6 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			return Cast(ray, maxDistance, out hitInfo);
-		}
-
-		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-		{
-			return Cast(ray, maxDistance, out hitInfo);
-		}
-
-		public static bool Raycast(Ray ray, float maxDistance)
-		{
-			RaycastHit h;
-			return Cast(ray, maxDistance, out h);
-		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
-		{
-			return Cast(new Ray(origin, direction), maxDistance, out hitInfo);
 		}
 
 		static bool Cast(Ray ray, float maxDistance, out RaycastHit best)
@@ -170,11 +148,9 @@ namespace UnityEngine
 			}
 
 			// Move the bodies.
-			var relVel = new Dictionary<Rigidbody, Vector3>();
 			for (int k = 0; k < bodies.Count; k++)
 			{
 				Rigidbody r = bodies[k];
-				relVel[r] = r.velocity;
 				Vector3 d = disp[k] * frac[k];
 				if (d.sqrMagnitude > 0f) r.transform.position = r.transform.position + d;
 				if (stopped[k]) r.velocity = Vector3.zero;
@@ -204,10 +180,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Vector3 va = relVel.ContainsKey(c.ra) ? relVel[c.ra] : Vector3.zero;
-					Vector3 vb = c.rb != null && relVel.ContainsKey(c.rb) ? relVel[c.rb] : Vector3.zero;
-					SendBoth(c.a, c.ra, "OnCollisionEnter", new Collision { m_Collider = c.b, m_Rigidbody = c.rb, m_RelativeVelocity = va - vb });
-					SendBoth(c.b, c.rb, "OnCollisionEnter", new Collision { m_Collider = c.a, m_Rigidbody = c.ra, m_RelativeVelocity = vb - va });
+					SendBoth(c.a, c.ra, "OnCollisionEnter", new Collision { m_Collider = c.b, m_Rigidbody = c.rb });
+					SendBoth(c.b, c.rb, "OnCollisionEnter", new Collision { m_Collider = c.a, m_Rigidbody = c.ra });
 				}
 			}
 		}
@@ -257,7 +231,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		// Forget touching pairs (Host.Reset).
+		// Forget touching pairs. Nothing calls this at present (Host.Reset does not); Simulate clears them itself
+		// when no body is live.
 		internal static void ResetState()
 		{
 			touching.Clear();

@@ -17,25 +17,7 @@ namespace UnityEngine
 		public Bounds localBounds { get { return m_LocalBounds; } set { m_LocalBounds = value; } }
 
 		// World-space axis-aligned bounds of localBounds under the whole transform.
-		public Bounds bounds
-		{
-			get
-			{
-				Transform t = transform;
-				Vector3 c = m_LocalBounds.center, h = m_LocalBounds.extents;
-				Vector3 mn = Vector3.zero, mx = Vector3.zero;
-				for (int i = 0; i < 8; i++)
-				{
-					Vector3 p = new Vector3((i & 1) != 0 ? h.x : -h.x, (i & 2) != 0 ? h.y : -h.y, (i & 4) != 0 ? h.z : -h.z);
-					Vector3 w = t.TransformPoint(c + p);
-					if (i == 0) { mn = w; mx = w; }
-					else { mn = Vector3.Min(mn, w); mx = Vector3.Max(mx, w); }
-				}
-				Bounds b = new Bounds();
-				b.SetMinMax(mn, mx);
-				return b;
-			}
-		}
+		public Bounds bounds { get { return Collider.WorldBox(transform, m_LocalBounds.center, m_LocalBounds.size); } }
 
 		// One material slot is made on first use, so material is never null.
 		public Material material
