@@ -2,7 +2,6 @@
 // Mesh, MeshFilter, MeshRenderer, SkinnedMeshRenderer, TrailRenderer, ParticleSystem, CombineInstance, BoneWeight,
 // LayerMask and AudioSource. Nothing is drawn or played; they keep their state.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -13,18 +12,13 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<string, Vector2> m_offsets = new Dictionary<string, Vector2>();
 		internal Material() { shader = null; }
 		public Material(Shader shader) { this.shader = shader; }
 		public Shader shader { get; set; }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
-		public void SetTextureOffset(string name, Vector2 value) { m_offsets[name ?? ""] = value; }
-		public Vector2 GetTextureOffset(string name)
-		{
-			Vector2 v;
-			return m_offsets.TryGetValue(name ?? "", out v) ? v : Vector2.zero;
-		}
+		// nothing is drawn here, so the offset is not kept
+		public void SetTextureOffset(string name, Vector2 value) { }
 	}
 
 	public class Texture : Object

@@ -8,11 +8,9 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		string m_text = "";
-		byte[] m_bytes = new byte[0];
 		public TextAsset() { }
-		internal TextAsset(string text, byte[] bytes) { m_text = text; m_bytes = bytes; }
+		internal TextAsset(string text) { m_text = text; }
 		public string text { get { return m_text; } }
-		public byte[] bytes { get { return m_bytes; } }
 		public override string ToString() { return m_text; }
 	}
 
@@ -71,8 +69,7 @@ namespace UnityEngine
 			foreach (string f in files)
 			{
 				if (Path.GetFileNameWithoutExtension(f) != name || f.EndsWith(".meta")) continue;
-				byte[] bytes = File.ReadAllBytes(f);
-				TextAsset t = new TextAsset(File.ReadAllText(f), bytes);
+				TextAsset t = new TextAsset(File.ReadAllText(f));
 				t.name = name;
 				return t;
 			}

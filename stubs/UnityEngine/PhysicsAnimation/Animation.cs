@@ -2,7 +2,6 @@
 // (engine not available here): named clips with a length, wrap mode, speed, events sent with SendMessage when
 // playback crosses their time, and optional float curves that write a field/property of a component.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -102,8 +101,6 @@ namespace UnityEngine
 
 		public float speed = 1f;
 		public WrapMode wrapMode = WrapMode.Default;
-		public float weight = 1f;
-		public int layer;
 
 		internal AnimationState(Animation owner, AnimationClip clip, string name)
 		{
@@ -138,13 +135,13 @@ namespace UnityEngine
 		internal AnimationState CopyFor(Animation newOwner)
 		{
 			var s = new AnimationState(newOwner, m_Clip, m_Name);
-			s.speed = speed; s.wrapMode = wrapMode; s.weight = weight; s.layer = layer;
+			s.speed = speed; s.wrapMode = wrapMode;
 			s.m_Time = m_Time; s.playing = playing; s.justStarted = justStarted;
 			return s;
 		}
 	}
 
-	public class Animation : Behaviour, IEnumerable
+	public class Animation : Behaviour
 	{
 		internal static readonly List<Animation> all = new List<Animation>();
 
@@ -224,11 +221,6 @@ namespace UnityEngine
 		{
 			AnimationState s = GetState(name);
 			return s != null && s.playing;
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return new List<AnimationState>(m_States).GetEnumerator();
 		}
 
 		AnimationState GetState(string name)

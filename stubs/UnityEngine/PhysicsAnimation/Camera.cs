@@ -11,7 +11,6 @@ namespace UnityEngine
 
 		float m_FieldOfView = 60f;
 		float m_Near = 0.3f;
-		float m_Aspect = -1f;             // < 0: from the screen size
 		bool m_Orthographic;
 		float m_OrthographicSize = 5f;
 		int m_CullingMask = -1;
@@ -33,11 +32,7 @@ namespace UnityEngine
 			}
 		}
 
-		public float aspect
-		{
-			get { return m_Aspect > 0f ? m_Aspect : (float)Screen.width / Math.Max(1, Screen.height); }
-			set { m_Aspect = value; }
-		}
+		public float aspect { get { return (float)Screen.width / Math.Max(1, Screen.height); } }
 		public bool orthographic { get { return m_Orthographic; } set { m_Orthographic = value; } }
 		public float orthographicSize { get { return m_OrthographicSize; } set { m_OrthographicSize = value; } }
 		public int cullingMask { get { return m_CullingMask; } set { m_CullingMask = value; } }
@@ -64,7 +59,7 @@ namespace UnityEngine
 			base.OnCopiedFrom(source, remap);
 			Camera s = source as Camera;
 			if (s == null) return;
-			m_FieldOfView = s.m_FieldOfView; m_Near = s.m_Near; m_Aspect = s.m_Aspect;
+			m_FieldOfView = s.m_FieldOfView; m_Near = s.m_Near;
 			m_Orthographic = s.m_Orthographic; m_OrthographicSize = s.m_OrthographicSize;
 			m_CullingMask = s.m_CullingMask;
 		}

@@ -17,7 +17,6 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0f, -9.81f, 0f);
-		public const int DefaultRaycastLayers = -5;
 
 		// Pairs (by collider id) that were touching at the end of the previous step.
 		static HashSet<long> touching = new HashSet<long>();
@@ -229,13 +228,6 @@ namespace UnityEngine
 			}
 			t = lo;
 			return true;
-		}
-
-		// Forget touching pairs. Nothing calls this at present (Host.Reset does not); Simulate clears them itself
-		// when no body is live.
-		internal static void ResetState()
-		{
-			touching.Clear();
 		}
 	}
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
 		Bounds m_LocalBounds = new Bounds(Vector3.zero, Vector3.one);
 
 		public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-		public bool isVisible { get { return m_Enabled && gameObject != null && gameObject.activeInHierarchy; } }
 
 		// Local box of the mesh (builders: set it, e.g. new Bounds(Vector3.zero, new Vector3(0.05f, 0.05f, 0.8f))).
 		public Bounds localBounds { get { return m_LocalBounds; } set { m_LocalBounds = value; } }

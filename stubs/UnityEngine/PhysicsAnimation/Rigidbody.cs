@@ -25,10 +25,8 @@ namespace UnityEngine
 		internal static readonly List<Rigidbody> all = new List<Rigidbody>();
 
 		Vector3 m_Velocity = Vector3.zero;
-		Vector3 m_AngularVelocity = Vector3.zero;
 		bool m_UseGravity = true;
 		bool m_IsKinematic;
-		float m_Mass = 1f;
 		RigidbodyConstraints m_Constraints = RigidbodyConstraints.None;
 
 		public Rigidbody()
@@ -37,12 +35,9 @@ namespace UnityEngine
 		}
 
 		public Vector3 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-		public Vector3 angularVelocity { get { return m_AngularVelocity; } set { m_AngularVelocity = value; } }
 		public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
 		public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
-		public float mass { get { return m_Mass; } set { m_Mass = value; } }
 		public RigidbodyConstraints constraints { get { return m_Constraints; } set { m_Constraints = value; } }
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
 		internal bool IsLive
 		{
@@ -79,10 +74,8 @@ namespace UnityEngine
 			Rigidbody s = source as Rigidbody;
 			if (s == null) return;
 			m_Velocity = s.m_Velocity;
-			m_AngularVelocity = s.m_AngularVelocity;
 			m_UseGravity = s.m_UseGravity;
 			m_IsKinematic = s.m_IsKinematic;
-			m_Mass = s.m_Mass;
 			m_Constraints = s.m_Constraints;
 		}
 
