@@ -238,7 +238,7 @@ public class Session : IDisposable
 			go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 			foreach (ClickWiring w in wirings)
 				if (w != null && go != null)
-					failure = failure ?? Invoke(w, w.method);
+					failure = failure ?? Invoke(w);
 		}
 		else
 		{
@@ -247,7 +247,7 @@ public class Session : IDisposable
 				return "error: " + name + " has no handler " + method + (wirings.Length > 0
 					? " (wired: " + string.Join(", ", wirings.Select(w => w.method)) + ")" : "");
 			foreach (ClickWiring w in hits)
-				failure = failure ?? Invoke(w, method);
+				failure = failure ?? Invoke(w);
 		}
 		Frames(1);
 		return failure ?? "";
@@ -259,9 +259,9 @@ public class Session : IDisposable
 	// clicked on the game types with a static `instance` field, e.g. UI_playing.instance.
 	// Returns an error line, or null. An exception in the handler is logged as Unity would and the
 	// frame still runs.
-	static string Invoke(ClickWiring w, string method)
+	static string Invoke(ClickWiring w)
 	{
-		string arg = w.argument;
+		string method = w.method, arg = w.argument;
 		if (string.IsNullOrEmpty(method))
 			return null;
 		object target = w.target;

@@ -66,6 +66,14 @@ public class PlayTests : Drive
 		return Host.AllObjects().Select(g => g.GetComponent<Arrow>()).Where(a => a != null && a.gameObject.activeInHierarchy).ToArray();
 	}
 
+	// The arrow just let go, once it is out (a frame at a time).
+	static Arrow Released(Session s)
+	{
+		for (int i = 0; i < 100 && ShotArrows().Length == 0; i++)
+			s.Do("wait 0");
+		return ShotArrows().Single();
+	}
+
 	// Issue 9: the released arrow flies on its rigidbody, sticks in the board, and the ring follows
 	// the aim: a small drag scores 9 or 10, a long one misses.
 	[Fact]
@@ -75,9 +83,7 @@ public class PlayTests : Drive
 		using (Session s = Level1())
 		{
 			Draw(s, 700, 7);
-			for (int i = 0; i < 100 && ShotArrows().Length == 0; i++)
-				s.Do("wait 0");
-			Arrow flying = ShotArrows().Single();
+			Arrow flying = Released(s);
 			Assert.True(flying.isAlive);
 			s.Do("wait 5");
 			Assert.False(flying.isAlive);
@@ -190,10 +196,8 @@ public class PlayTests : Drive
 			Assert.Equal(0f, pac.finalWindRange);
 
 			Draw(s, 640, 610, 40);
-			for (int i = 0; i < 100 && ShotArrows().Length == 0; i++)
-				s.Do("wait 0");
-			Arrow arrow = ShotArrows().Single();
-			double up = 360 - arrow.transform.eulerAngles.x, height = arrow.transform.position.y;
+			Arrow arrow = Released(s);
+			double up = -Pitch(arrow), height = arrow.transform.position.y;
 			// the pitch turns evenly with the distance flown: from two frames in flight, the pitch it
 			// reaches at the bow's range
 			s.Do("wait 0.1");
