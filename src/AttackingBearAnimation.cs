@@ -49,7 +49,8 @@ public class AttackingBearAnimation : MonoBehaviour
         {
             hasPaused = false;
             anim.speed = 1;
-            gameObject.GetComponent<DOTweenPath>().DOPlay();
+            if (!isDead)
+                gameObject.GetComponent<DOTweenPath>().DOPlay();
         }
 
 

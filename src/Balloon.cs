@@ -30,8 +30,9 @@ public class Balloon : MonoBehaviour {
 
                 long t = System.DateTime.Now.Ticks;
                 // Reseeding from the clock changes Unity's global random state, which every other
-                // caller of Random shares.
-                Random.seed = (int)t;
+                // caller of Random shares. The instance id keeps balloons reseeded in the same tick
+                // apart.
+                Random.seed = (int)t + GetInstanceID();
                 // The offset lies in [-0.2, 0.2] before scaling. For example, with MultipleX = 5
                 // the balloon wanders up to 1 unit either side of its start.
                 fudong_X = Random.Range(-0.2f, 0.2f);

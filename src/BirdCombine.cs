@@ -9,8 +9,8 @@ public class BirdCombine : MonoBehaviour
         CombineToOne(this.gameObject);
     }
     /// <summary>
-    /// Merges every child skinned mesh into one renderer on _go. The children are destroyed at the
-    /// end of the frame.
+    /// Merges every skinned mesh under _go, its own included, into one renderer on _go. The children
+    /// are destroyed at the end of the frame.
     /// </summary>
     void CombineToOne(GameObject _go)
     {
@@ -32,7 +32,8 @@ public class BirdCombine : MonoBehaviour
                 ci.subMeshIndex = sub;
                 ciList.Add(ci);
             }
-            Destroy(s[i].gameObject);//销毁网格
+            if (s[i].gameObject != _go)
+                Destroy(s[i].gameObject);//销毁网格
         }
         // Reuses an existing renderer on _go, or adds one.
         SkinnedMeshRenderer mf = _go.GetComponent<SkinnedMeshRenderer>();

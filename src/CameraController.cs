@@ -951,14 +951,14 @@ public class CameraController : MonoBehaviour
                                 cam.transform.rotation = Quaternion.LookRotation(
                                     currentArrowPos.transform.position + currentArrowPos.transform.forward * 0.94f
                                 + currentArrowPos.transform.up * 0.05f + currentArrowPos.transform.right *
-                               0.01f * Mathf.Sin(flag_EndPos.x) - cam.transform.position);
+                               0.01f * Mathf.Sign(flag_EndPos.x) - cam.transform.position);
                             }
                             else if (whichSmoothFollowEffect == 2)
                             {
                                 cam.transform.rotation = Quaternion.LookRotation(
                                     currentArrowPos.transform.position + currentArrowPos.transform.forward * 0.94f
                                 + currentArrowPos.transform.up * -0.02f + currentArrowPos.transform.right *
-                               0.05f * Mathf.Sin(flag_EndPos.x) - cam.transform.position);
+                               0.05f * Mathf.Sign(flag_EndPos.x) - cam.transform.position);
                             }
                             angleStep2 = cam.transform.rotation;
                             camposStep2 = cam.transform.position;

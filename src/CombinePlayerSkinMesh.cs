@@ -29,8 +29,8 @@ public class CombinePlayerSkinMesh : MonoBehaviour
 
         // Needs a MeshFilter and MeshRenderer already on this object. Neither is added here.
         transform.GetComponent<MeshFilter>().mesh = new Mesh();
-        // Merges all parts into one submesh with their world transforms.
-        transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combne, true);
+        // Merges the parts with their world transforms, one submesh per part for its material.
+        transform.GetComponent<MeshFilter>().mesh.CombineMeshes(combne, false);
 
         // Reactivates this object in case its own filter was among the hidden ones.
         transform.gameObject.SetActive(true);

@@ -451,9 +451,10 @@ public class GameDate
     public static bool readEveryDayFirstStart()
     {
         // The key carries the day of the month (1..31), e.g. "Archery_everyDayFirstStart5" on the
-        // 5th. The same key returns a month later, so a false saved on the 5th still reads false
-        // on the next month's 5th. A missing key reads true.
-        return everyDayFirstStart = PlayerPrefs.GetInt(EveryDayFirstStart_Name + DateTime.Now.Day, EveryDayFirstStart_Default_Value) == 1;
+        // 5th. The same key returns a month later, so a false read there counts only when the last
+        // landing saved is today. A missing key reads true.
+        return everyDayFirstStart = PlayerPrefs.GetInt(EveryDayFirstStart_Name + DateTime.Now.Day, EveryDayFirstStart_Default_Value) == 1
+            || PlayerPrefs.GetString(LastDayLanding_Name, string.Empty) != DateTime.Now.ToString("yyyyMMdd");
     }
 
     public static bool saveEveryDayFirstStart(bool newValue)
@@ -1302,7 +1303,7 @@ public class GameDate
 
     public static bool[] saveLevelPassed(int level)
     {
-        LevelPassed[level - 1] = false;
+        LevelPassed[level - 1] = true;
         // level is 1-based, and the key holds the zero-based index.
         PlayerPrefs.SetInt(LevelPassed_Name + showWhichScene + "_" + (level - 1), 1);
         return LevelPassed;

@@ -102,26 +102,26 @@ public class OnRealAnimalCollision : MonoBehaviour
 
 
             //为了防止射线穿透身体中间的缝隙，Vector2的值要控制在±BoxCollider.Bounds内部
-            if (gameObject.tag == "RealStag")
+            if (GameDate.bonusType == GameDate.BonusType.RealStag)
             {
                 float clampVal_X = Mathf.Clamp(collision.transform.localPosition.x, -GetComponent<BoxCollider>().bounds.extents.x, GetComponent<BoxCollider>().bounds.extents.x);
                 float clampVal_Y = Mathf.Clamp(collision.transform.localPosition.y, -GetComponent<BoxCollider>().bounds.extents.y, GetComponent<BoxCollider>().bounds.extents.y);
                 collision.transform.localPosition = new Vector3(clampVal_X, clampVal_Y, 0) +
-                    -0.9f * transform.TransformDirection(Vector3.forward);
+                    -0.9f * Vector3.forward;
             }
             else
             {
                 // Local z is zeroed, then the arrow is backed off 0.9 along this part's forward
                 // direction.
                 collision.transform.localPosition = new Vector3(collision.transform.localPosition.x, collision.transform.localPosition.y, 0) +
-                    -0.9f * transform.TransformDirection(Vector3.forward);
+                    -0.9f * Vector3.forward;
             }
         }
         // This is a separate check, not an else branch. The cheetah uses a smaller 0.07 offset.
         if (gameObject.tag == "WalkingCheetah")
         {
             collision.transform.localPosition = new Vector3(collision.transform.localPosition.x, collision.transform.localPosition.y, 0) +
-             -0.07f * transform.TransformDirection(Vector3.forward);
+             -0.07f * Vector3.forward;
         }
 
         if (gameObject.tag == "AttackingBear")

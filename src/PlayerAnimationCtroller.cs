@@ -2810,6 +2810,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 					judgeRings(0,judgeScorePoint);
 				}
 				timeToZero = false;
+				this.flag_JudgeOnce = true;
 			}
 		}
 		if(timeToZero)
@@ -2827,6 +2828,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 				judgeRings(0,judgeScorePoint);
 			}
 			timeToZero = false;
+			this.flag_JudgeOnce = true;
 		}
 	}
 
@@ -2840,6 +2842,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 				playWhichAudioClip(1);
 				judgeAngle_NoRayHit();
 				timeToZero = false;
+				this.flag_JudgeOnce = true;
 			}
 		}
 		if(timeToZero)
@@ -2847,6 +2850,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 			playWhichAudioClip(1);
 			judgeAngle_NoRayHit();
 			timeToZero = false;
+			this.flag_JudgeOnce = true;
 		}
 	}
 	public void judgeAngle_NoRayHit()

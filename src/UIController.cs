@@ -939,6 +939,7 @@ public class UIController : MonoBehaviour {
                 Debug.Log(flag_displayjindu);
                 yield return new WaitForEndOfFrame();
             }
+            yield return new WaitForEndOfFrame();
         }
         // After the 0.9 plateau, the bar is walked up to 100 one frame at a time. Only then is the
         // scene allowed to activate, so the bar always visibly completes first.
@@ -1712,6 +1713,10 @@ public class UIController : MonoBehaviour {
 		mission_blackbg.gameObject.active = false;
 		mission_offset.GetComponent<Animation>().Play("GameEnterHide");
 		PlayerState.state = PlayerState.State.Prepare;
+        if (GameDate.firstPlay)
+        {
+            showStep1();
+        }
         judgeGravityWhetherOn();
     }
 
@@ -2383,6 +2388,8 @@ public class UIController : MonoBehaviour {
             AudioCtroller.instance.playClip(AudioName._audiobutton);
             UI_playing.pre_showWhichSceneLabel = "challenge";
             UI_playing.showWhichSceneLabel = "shop_scene";
+            showLoading();
+            sceneToload = true;
             StartCoroutine(loadScene());
             sceneLoadOnce = false;
         }

@@ -1685,6 +1685,7 @@ public class UI_playing : MonoBehaviour {
 				showWhichSceneLabel = "challenge";
 			}
 		}else if(showWhichSceneLabel.CompareTo("challenge")==0){
+			FindChallengeLevelCamera().SetActive(false);
 			GameController.whetherChallengeModeOn = false;
 			challenge_hide();
 			showWhichSceneLabel = "main_scene";
@@ -2885,7 +2886,6 @@ public class UI_playing : MonoBehaviour {
 			break;
 		case 2:
 			GameDate.saveDaoju_TexiaoEquipped(GameDate.daoJuShowWhich+1);
-			GameDate.saveArrowEquipped(GameDate.daoJuShowWhich);
 			break;
 		case 3:
 			GameDate.saveJueSeEquipped(GameDate.jueseShowWhich);

@@ -1161,6 +1161,7 @@ public class UI_playingInnerFind : MonoBehaviour {
 		daily_blackbg.gameObject.SetActive(false);
 		daily_colliderBg.gameObject.SetActive(false);
 		dailyAnimator.SetBool("CrossOut",true);
+		flag_showDailyLoad = false;
 	}//hideDaily
 
 	/// <summary>
@@ -2133,6 +2134,7 @@ public class UI_playingInnerFind : MonoBehaviour {
 				Debug.Log(flag_displayjindu);
 				yield return new WaitForEndOfFrame();
 			}
+			yield return new WaitForEndOfFrame();
 		}//while
 		// Once loading stalls at 90%, the target is forced to 100. The bar then finishes its last
 		// steps at one per frame before the scene is allowed to activate.

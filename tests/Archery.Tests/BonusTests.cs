@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -78,6 +79,43 @@ public class BonusTests : Drive
 			s.Do("click goldLevel_menuBtn");
 			s.Do("wait 3");
 			Assert.Equal("Scene_UI", s.Do("scene"));
+		}
+		Assert.Empty(Host.Exceptions);
+	}
+
+	// A stag (walking sideways) and an attacking bear, each shot as it comes by: the arrow sits
+	// 0.9 behind the hit part along the part's own forward axis; the shot bear stays where it fell
+	// through a pause and a resume.
+	[Fact]
+	public void AnimalsShotKeepTheArrowOnThePartAndStayDownThroughAPause()
+	{
+		ReturningPlayer("GoldLevel_0_1_Unlock\ti\t1", "GoldLevel_0_7_Unlock\ti\t1");
+		using (Session s = Start())
+		{
+			ToLevel(s, "LevelBtn (101)");   // scene 0, bonus 1: real stags
+			FirstTap(s);
+			Draw(s, 1000, 200, 20);
+			s.Do("wait 1");
+			Transform arrow = Host.AllObjects().Single(g => g.GetComponent<Arrow>() != null && g.activeInHierarchy).transform;
+			Assert.Equal("AnimalBody", arrow.parent.tag);
+			Assert.Equal(-0.9f, arrow.localPosition.z, 3);
+			Assert.InRange(arrow.localPosition.x, -0.35f, 0.35f);
+		}
+		using (Session s = Start())
+		{
+			ToLevel(s, "LevelBtn (107)");   // scene 0, bonus 7: attacking bears
+			FirstTap(s);
+			s.Do("wait 7");
+			AttackingBearAnimation bear = Host.AllObjects().Select(g => g.GetComponent<AttackingBearAnimation>()).Single(b => b != null && b.gameObject.activeInHierarchy);
+			Draw(s, 1280, 300, 40);
+			s.Do("wait 4");
+			Assert.Equal(1, GameDate.alreadyKilledAttackingBearNum);
+			Vector3 fell = bear.transform.position;
+			s.Do("key escape");
+			Assert.Equal(GameState.State.Pause, GameState.state);
+			s.Do("key escape");
+			s.Do("wait 2");
+			Assert.Equal(fell, bear.transform.position);
 		}
 		Assert.Empty(Host.Exceptions);
 	}

@@ -55,7 +55,7 @@ public class MenuTests : Drive
 	}
 
 	// Issue 11: the first start opens the panel and day 1 pays 100; the same day opens no panel;
-	// a landing yesterday on day 2 pays 200 and moves on to day 3.
+	// a landing yesterday on day 2 pays 200 and moves on to day 3; a landing a month ago opens it.
 	[Fact]
 	public void DailyRewardPaysOncePerDayAndFollowsTheDays()
 	{
@@ -84,6 +84,11 @@ public class MenuTests : Drive
 			Assert.Equal("Archery_ShowWhichDay=3", s.Do("prefs Archery_ShowWhichDay"));
 			Assert.Empty(Host.Exceptions);
 		}
+
+		// a month ago on this day number the reward was claimed: the panel opens all the same
+		ReturningPlayer("Archery_LastDayLanding\ts\t" + DateTime.Now.AddMonths(-1).ToString("yyyyMMdd"));
+		using (Session s = Start())
+			Assert.Equal("Collider active=True", s.Do("show Collider"));
 	}
 
 	// Issue 12: the locked forest stays shut to a tap, level 2 stays shut, level 1 of the stadium
@@ -175,7 +180,7 @@ public class MenuTests : Drive
 	}
 
 	// Issue 23: buying the Light of Woods leaves the five power-ups after it locked on the next
-	// menu load.
+	// menu load; equipping it leaves the equipped arrow as it was.
 	[Fact]
 	public void BuyingOnePowerUpLeavesTheOthersLocked()
 	{
@@ -188,6 +193,9 @@ public class MenuTests : Drive
 			s.Do("click Shop_rightBtn");
 			s.Do("click shop_buyBtn");
 			Assert.Equal("Archery_goldcount=1000", s.Do("prefs Archery_goldcount"));
+			s.Do("click shop_equipBtn");
+			Assert.Equal("Archery_texiaoEquipped=3", s.Do("prefs Archery_texiaoEquipped"));
+			Assert.Equal("Archery_arrowEquipped=0", s.Do("prefs Archery_arrowEquipped"));
 		}
 		using (Session s = Start())
 		{

@@ -43,7 +43,12 @@ public class ModeTests : Drive
 	[Fact]
 	public void ChallengeAgainstTheComputerRunsToTheResultAndTheNextLevel()
 	{
+		ReturningPlayer();
 		using var s = Start();
+		// Back leaves the challenge screen with its camera off
+		s.Do("click Main_challengeBtn");
+		s.Do("key escape");
+		Assert.Equal("Camera_ChallengeLevelChoose active=False", s.Do("show Camera_ChallengeLevelChoose"));
 		s.Do("click Main_challengeBtn");
 		Assert.Equal("", s.Do("click ChallengeLevel1"));
 		s.Do("wait 2");
