@@ -451,8 +451,7 @@ public class Arrow : ArrowModelShow {
 			t2=Mathf.Sqrt((y+h_pasheng)*2/g);
 			Vy_lastFrame=g*t2;
 
-			// 57.29578 converts radians to degrees.
-			lastFrameAngle=57.29578f*Mathf.Atan(Vy_lastFrame/(temVelocity*Mathf.Cos(Mathf.Deg2Rad*angle)));
+			lastFrameAngle=Mathf.Rad2Deg*Mathf.Atan(Vy_lastFrame/(temVelocity*Mathf.Cos(Mathf.Deg2Rad*angle)));
 
 		} else {
 			angle=transform.eulerAngles.x;

@@ -2858,11 +2858,11 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 		if(!during_shejian)
 		{
 			testJudgeP = judgeScorePoint;
-			// 57.29578 converts radians to degrees. The pitch is negated because a positive x
+			// Rad2Deg converts radians to degrees. The pitch is negated because a positive x
 			// Euler angle tilts the arrow down. Example: the sight 0.1 above the camera at a depth
 			// of 10 gives atan(0.01) = 0.57 degrees, so aim_AngleX is about -0.57.
-			aim_AngleX = 57.29578f * Mathf.Atan(-(zhunxingObj.transform.position.y - camCtrl.cam.transform.position.y) / (zhunxingObj.transform.position.z - camCtrl.cam.transform.position.z ));
-			aim_AngleY = 57.29578f * Mathf.Atan((zhunxingObj.transform.position.x - camCtrl.cam.transform.position.x)/(zhunxingObj.transform.position.z - camCtrl.cam.transform.position.z ));
+			aim_AngleX = Mathf.Rad2Deg * Mathf.Atan(-(zhunxingObj.transform.position.y - camCtrl.cam.transform.position.y) / (zhunxingObj.transform.position.z - camCtrl.cam.transform.position.z ));
+			aim_AngleY = Mathf.Rad2Deg * Mathf.Atan((zhunxingObj.transform.position.x - camCtrl.cam.transform.position.x)/(zhunxingObj.transform.position.z - camCtrl.cam.transform.position.z ));
 
 		}
 		// during_shejian locks the first angles of a shot. Later calls within the same shot leave
@@ -2878,8 +2878,8 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 
 			// This aims from the sight to the judged point, which includes any wind shift, instead
 			// of from the camera.
-			aim_AngleX = 57.29578f * Mathf.Atan(-(judgeScorePoint.y - zhunxingObj.transform.position.y) / (judgeScorePoint.z - zhunxingObj.transform.position.z));
-			aim_AngleY = 57.29578f * Mathf.Atan((judgeScorePoint.x - zhunxingObj.transform.position.x)/(judgeScorePoint.z - zhunxingObj.transform.position.z ));
+			aim_AngleX = Mathf.Rad2Deg * Mathf.Atan(-(judgeScorePoint.y - zhunxingObj.transform.position.y) / (judgeScorePoint.z - zhunxingObj.transform.position.z));
+			aim_AngleY = Mathf.Rad2Deg * Mathf.Atan((judgeScorePoint.x - zhunxingObj.transform.position.x)/(judgeScorePoint.z - zhunxingObj.transform.position.z ));
 		}
 		during_shejian = true;
 	}
