@@ -126,27 +126,27 @@ public class BalloonCreator : MonoBehaviour
             if (i != 2)
             {
                 GameObject obj2;
-                int num = 0;
+                int orderIndex = 0;
                 if (i == 0)
                 {
-                    num = 1;
+                    orderIndex = 1;
                 }
                 else if (i == 1)
                 {
-                    num = 2;
+                    orderIndex = 2;
                 }
                 else if (i == 3)
                 {
-                    num = 3;
+                    orderIndex = 3;
                 }
                 else if (i == 4)
                 {
-                    num = 4;
+                    orderIndex = 4;
                 }else if (i == 5)
                 {
-                    num = 5;
+                    orderIndex = 5;
                 }
-                obj2 = GameObject.Instantiate<GameObject>(balloonPerfab[order[num]]);
+                obj2 = GameObject.Instantiate<GameObject>(balloonPerfab[order[orderIndex]]);
                 obj2.transform.parent = balloonStorage;
                 obj2.transform.localPosition = new Vector3(curve.Evaluate(i) * 0.5f,  startPos.y - i * 0.5f, startPos.z);
             }
@@ -163,20 +163,20 @@ public class BalloonCreator : MonoBehaviour
             {
 
                 GameObject obj2;
-                int num = 0;
+                int orderIndex = 0;
                 if (i == 1)
                 {
-                    num = 6;
+                    orderIndex = 6;
                 }
                 else if (i == 3)
                 {
-                    num = 7;
+                    orderIndex = 7;
                 }
                 else if (i == 4)
                 {
-                    num = 8;
+                    orderIndex = 8;
                 }
-                obj2 = GameObject.Instantiate<GameObject>(balloonPerfab[order[num]]);
+                obj2 = GameObject.Instantiate<GameObject>(balloonPerfab[order[orderIndex]]);
                 obj2.transform.parent = balloonStorage;
                 obj2.transform.localPosition = new Vector3(curve.Evaluate(i) * 0.5f,  startPos.y - i * 0.5f, startPos.z);
 
@@ -205,24 +205,24 @@ public class BalloonCreator : MonoBehaviour
             if (i != 2)
             {
                 GameObject obj;
-                int num = 0;
+                int orderIndex = 0;
                 if (i == 0)
                 {
-                    num = 5;
+                    orderIndex = 5;
                 }
                 else if (i == 1)
                 {
-                    num = 6;
+                    orderIndex = 6;
                 }
                 else if (i == 3)
                 {
-                    num = 7;
+                    orderIndex = 7;
                 }
                 else if (i == 4)
                 {
-                    num = 8;
+                    orderIndex = 8;
                 }
-                obj = GameObject.Instantiate<GameObject>(balloonPerfab[order[num]]);
+                obj = GameObject.Instantiate<GameObject>(balloonPerfab[order[orderIndex]]);
                 obj.transform.parent = balloonStorage;
                 // Mirrors the first diagonal by negating x, so x runs 1.4, 0.7, 0, -0.7, -1.4 from
                 // the top down.

@@ -1436,12 +1436,11 @@ public class GameController : MonoBehaviour
     /// </summary>
     public bool judgeWhetherPassCurrentLevel()
     {
-        bool temp = GameDate.judgeWhetherPassCurrentLevel(
+        return GameDate.judgeWhetherPassCurrentLevel(
             GameDate.whichLevel, GameDate.require_Score,
             GameDate.more_Than_9_Rings,
             GameDate.more_Than_10_Rings,
             GameDate.missed_Arrows_Less_Than,
             GameDate.hit_The_Bull_Eye);
-        return temp;
     }
 }

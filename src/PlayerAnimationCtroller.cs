@@ -1321,8 +1321,8 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 		if(Time.frameCount % 20 == 0)
 		{
 			//改变fudongAngle
-			long num=System.DateTime.Now.Ticks;  
-	 		UnityEngine.Random.seed = (int)num;
+			long now=System.DateTime.Now.Ticks;  
+	 		UnityEngine.Random.seed = (int)now;
 			// Every 20th frame a new sway point is picked close to the starting x of -0.17.
 			fudong_AngleX = UnityEngine.Random.Range(-0.18f,-0.16f) ;
 			fudong_AngleY = UnityEngine.Random.Range(-0.01f,0.01f);
@@ -1591,8 +1591,8 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 	{
 		// The explicit cast keeps the low 32 bits of the tick count. Random is reseeded on every
 		// call.
-		long num=System.DateTime.Now.Ticks;  
-		UnityEngine.Random.seed = (int)num;
+		long now=System.DateTime.Now.Ticks;  
+		UnityEngine.Random.seed = (int)now;
 		int rangeMin = 0;
 		int rangeMax = 0;
 		switch(GameDate.ChallengeModeLevel)

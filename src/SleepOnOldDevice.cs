@@ -26,9 +26,8 @@ public class SleepOnOldDevice : MonoBehaviour
             string realAPIString = APIString.Substring(0, APIString.IndexOf(" "));
             Debug.Log("API是" + realAPIString);
             int _api = 0;
-            bool b = int.TryParse(realAPIString, out _api);
             // A non-numeric API value leaves the object active.
-            if (b)
+            if (int.TryParse(realAPIString, out _api))
             {
                 Debug.Log("API是整数" + _api);
                 if (_api < 14)
