@@ -599,7 +599,7 @@ public class CameraController : MonoBehaviour
         changeExcludeLayers();
     }
 
-    public void smoothLookPosChangeNew(Vector3 endPos, Vector3 lastAimTargetDir)
+    public void smoothLookPosChangeNew(Vector3 endPos, Vector3 lastAimTargetPos)
     {
         smoothFollowFirstSpeedDownStep = true;
 
@@ -607,7 +607,7 @@ public class CameraController : MonoBehaviour
 
         changeExcludeLayers();
 
-        flag_StartPos = lastAimTargetDir;
+        flag_StartPos = lastAimTargetPos;
 
         flag_EndPos = endPos;
 
@@ -665,7 +665,7 @@ public class CameraController : MonoBehaviour
                 * 0.04f + playerCtrl.currentArrow.transform.right * 0.2f * Mathf.Sign(flag_EndPos.x);
         }
         cam.transform.position = targetCamPos;
-        cam.transform.LookAt(lastAimTargetDir);
+        cam.transform.LookAt(lastAimTargetPos);
 
         time_TurnTobahuanModel = 0.0f;
 

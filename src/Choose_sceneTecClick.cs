@@ -15,7 +15,7 @@ public class Choose_sceneTecClick : MonoBehaviour {
     //向右滑动
 	bool flag_dragRight=true;
 
-	string name;
+	string hitName;
 
     public Camera uiCam;
 
@@ -25,7 +25,7 @@ public class Choose_sceneTecClick : MonoBehaviour {
 	{
         flag_move=false;
         flag_dragRight=true;
-        name=string.Empty;
+        hitName=string.Empty;
 	}
 	
 	
@@ -44,7 +44,7 @@ public class Choose_sceneTecClick : MonoBehaviour {
             // off the picture does nothing.
             if (Physics.Raycast(ray, out hit))
             {
-                name = hit.transform.name;
+                hitName = hit.transform.name;
                 if (hit.transform.name.CompareTo("Scene_tex") == 0)
                 {
                     if (Input.GetTouch(0).phase == TouchPhase.Began)

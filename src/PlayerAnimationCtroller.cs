@@ -2493,7 +2493,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 								if (model_CenterObj != null)
 								{
 
-									Vector3 zhunXingOffsetToCenter = model_CenterObj.GetComponent<Renderer>().bounds.center;
+									Vector3 targetCenter = model_CenterObj.GetComponent<Renderer>().bounds.center;
 									if (Input.touchCount != 0 && lagongPlayOver)
 									{
 										//touch Ended
@@ -2501,7 +2501,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 										{
 											gameCtrl.bahuan_AnimationSpeed = 0f;
 											if (!daoju_bowSightOn) {
-												zhunXingOffsetToCenter = new Vector3 (zhunXingOffsetToCenter.x, zhunXingOffsetToCenter.y, 0);
+												targetCenter = new Vector3 (targetCenter.x, targetCenter.y, 0);
 												// The wind moves the scored point sideways before
 												// the distance is measured. judgeAngle_RayHit then
 												// aims the real arrow at this same shifted point, so
@@ -2512,12 +2512,12 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 												// to 0. The value is the 2D distance from the
 												// target's bounds centre, and judgeRings turns it
 												// into a ring.
-												float value = Vector3.Distance (zhunXingOffsetToCenter, playerShootObjPos0);
+												float value = Vector3.Distance (targetCenter, playerShootObjPos0);
 												judgeRings (value, judgeScorePoint);
 											} else {
 												// While the bow sight is active, a shot always
 												// scores as the centre, with no wind.
-												judgeScorePoint = zhunXingOffsetToCenter;
+												judgeScorePoint = targetCenter;
 												judgeRings (0, judgeScorePoint);
 											}
 											judgeAngle_RayHit ();
@@ -2532,13 +2532,13 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 									{
 										gameCtrl.bahuan_AnimationSpeed = 0f;
 										if (!daoju_bowSightOn) {
-											zhunXingOffsetToCenter = new Vector3 (zhunXingOffsetToCenter.x, zhunXingOffsetToCenter.y, 0);
+											targetCenter = new Vector3 (targetCenter.x, targetCenter.y, 0);
 											judgeScorePoint.x = judgeScorePoint.x + finalWindRange;
 											Vector3 playerShootObjPos0 = new Vector3 (judgeScorePoint.x, judgeScorePoint.y, 0);
-											float value = Vector3.Distance (zhunXingOffsetToCenter, playerShootObjPos0);
+											float value = Vector3.Distance (targetCenter, playerShootObjPos0);
 											judgeRings (value, judgeScorePoint);
 										} else {
-											judgeScorePoint = zhunXingOffsetToCenter;
+											judgeScorePoint = targetCenter;
 											judgeRings (0, judgeScorePoint);
 										}
 										judgeAngle_RayHit ();
@@ -2550,9 +2550,9 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 									if (enemyRingsJudge)
 									{
 										gameCtrl.bahuan_AnimationSpeed = 0f;
-										zhunXingOffsetToCenter = new Vector3(zhunXingOffsetToCenter.x, zhunXingOffsetToCenter.y, 0);
+										targetCenter = new Vector3(targetCenter.x, targetCenter.y, 0);
 										Vector3 playerShootObjPos0 = new Vector3(judgeScorePoint.x, judgeScorePoint.y, 0);
-										float value = Vector3.Distance(zhunXingOffsetToCenter, playerShootObjPos0);
+										float value = Vector3.Distance(targetCenter, playerShootObjPos0);
 										judgeRings(value, judgeScorePoint);
 										judgeAngle_RayHit();
 										enemyRingsJudge = false;
@@ -2789,7 +2789,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 	public void judgeRingsNoRayHit()
 	{
 		//每次judgeRings用的都是model_CenterObj中心点进行计算的，而有些时候箭头不一定会射到0的原点影响判断
-		Vector3 zhunXingOffsetToCenter = model_CenterObj.GetComponent<Renderer>().bounds.center;
+		Vector3 targetCenter = model_CenterObj.GetComponent<Renderer>().bounds.center;
 
 
 		// Without a ray hit, only launch angles are set. The bow sight still scores the centre.
@@ -2805,7 +2805,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 				}
 				else
 				{
-					judgeScorePoint = zhunXingOffsetToCenter;
+					judgeScorePoint = targetCenter;
 					judgeAngle_RayHit();
 					judgeRings(0,judgeScorePoint);
 				}
@@ -2823,7 +2823,7 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 			}
 			else
 			{
-				judgeScorePoint = zhunXingOffsetToCenter;
+				judgeScorePoint = targetCenter;
 				judgeAngle_RayHit();
 				judgeRings(0,judgeScorePoint);
 			}

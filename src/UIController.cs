@@ -4037,13 +4037,13 @@ public class UIController : MonoBehaviour {
             goldGet = (int)(GameDate.ChallengeScoreModeScore / 2f);
             challengemode_coinsGet.text = goldGet.ToString();
             GameDate.saveGoldCount(GameDate.goldCount + goldGet);
-            StartCoroutine(challengeScoremodeGameOver());
+            StartCoroutine(gameOverAds());
             challengeMode_goldCount.text = GameDate.goldCount.ToString();
             challengeScoreModeGameOver_showOnce = false;
         }
     }
 
-    IEnumerator challengeScoremodeGameOver()
+    IEnumerator gameOverAds()
     {
         yield return new WaitForSeconds(0.5f);
         Advertisement.Instance.ShowAdmobBar();
@@ -4158,7 +4158,7 @@ public class UIController : MonoBehaviour {
             twoPlayerMode_offset.GetComponent<Animation>().Play("GameEnterShow");
             twoPlayerModePlayer1Score.text = twoPlayerModeCtrl.player1Score.ToString();
             twoPlayerModePlayer2Score.text = twoPlayerModeCtrl.player2Score.ToString();
-         StartCoroutine(challengeScoremodeGameOver());
+         StartCoroutine(gameOverAds());
             twoPlayerMode_goldCount.text = GameDate.goldCount.ToString();
             twoPlayerModeGameOver_showOnce = false;
         }
@@ -4273,12 +4273,12 @@ public class UIController : MonoBehaviour {
         // Players who have not rated are shown the rate panel instead of an ad on their 3rd and
         // 10th coin button press. That press is counted, but no video plays.
         bool hadRated = (PlayerPrefs.GetInt("HadRated", 0) == 1) ? true : false;
-        int rateTimes = PlayerPrefs.GetInt("CoinBtnClickTimes", 0);
-        rateTimes++;
-        PlayerPrefs.SetInt("CoinBtnClickTimes", rateTimes);
+        int coinBtnClickTimes = PlayerPrefs.GetInt("CoinBtnClickTimes", 0);
+        coinBtnClickTimes++;
+        PlayerPrefs.SetInt("CoinBtnClickTimes", coinBtnClickTimes);
         if(hadRated == false)
         {
-            if(rateTimes == 3 || rateTimes == 10)
+            if(coinBtnClickTimes == 3 || coinBtnClickTimes == 10)
             {
                 ShowRatePanel();
                 return;

@@ -268,26 +268,26 @@ public class UI_playing : MonoBehaviour {
 	/// maps to xmlData[4], and so on.
 	/// </summary>
 	void ReadXMLModelPos(int scene) {
-		TextAsset level = null;
+		TextAsset modelPosData = null;
 		switch (scene) {
 		case 0:
-			level = xmlData [4];
+			modelPosData = xmlData [4];
 			break;
 		case 1:
-			level = xmlData [5];
+			modelPosData = xmlData [5];
 			break;
 		case 2:
-			level = xmlData [6];
+			modelPosData = xmlData [6];
 			break;
 		case 3:
-			level = xmlData [7];
+			modelPosData = xmlData [7];
 			break;
 		default:
 			break;
 		}
 		XMLParser p = new XMLParser ();
-		if (level != null) {
-			XMLNode sn = p.Parse (level.text);
+		if (modelPosData != null) {
+			XMLNode sn = p.Parse (modelPosData.text);
 			XMLNodeList tables = sn.GetNodeList ("ROOT>0>table");
 			for (int i = 0; i < tables.Count; i++) {
 				// float.Parse uses the current culture. A comma-decimal locale reads "1.5"

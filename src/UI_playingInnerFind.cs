@@ -254,21 +254,21 @@ public class UI_playingInnerFind : MonoBehaviour {
 			{
 				// Each row gives one position from ModelPositionX, Y and Z. float.Parse throws on
 				// any value that is not a number.
-				Vector3 levelDetail = new Vector3(float.Parse(node.GetValue("ROOT>0>table>" + i + ">@ModelPositionX")), 
+				Vector3 modelPos = new Vector3(float.Parse(node.GetValue("ROOT>0>table>" + i + ">@ModelPositionX")), 
 				                              float.Parse(node.GetValue("ROOT>0>table>" + i + ">@ModelPositionY")), 
 				                              float.Parse(node.GetValue("ROOT>0>table>" + i + ">@ModelPositionZ")));
 				switch (scene) {
 				case 0:
-					GameDate.ModelPos_scene01.Add(levelDetail);
+					GameDate.ModelPos_scene01.Add(modelPos);
 					break;
 				case 1:
-					GameDate.ModelPos_scene02.Add(levelDetail);
+					GameDate.ModelPos_scene02.Add(modelPos);
 					break;
 				case 2:
-					GameDate.ModelPos_scene03.Add(levelDetail);
+					GameDate.ModelPos_scene03.Add(modelPos);
 					break;
 				case 3:
-					GameDate.ModelPos_scene04.Add(levelDetail);
+					GameDate.ModelPos_scene04.Add(modelPos);
 					break;
 				default:
 					break;
