@@ -271,20 +271,16 @@ public class GameDate
     public static float SCREEN_SCALE_WIDTH_REC = (float)STANDARD_SCREEN_WIDTH / (float)Screen.width;
     public static float SCREEN_SCALE_HEIGHT_REC = (float)STANDARD_SCREEN_HEIGHT / (float)Screen.height;
 
-    /// <summary>
-    /// These sizes must stay equal to the counts above: 8 arrows, 6 gongs, 2 characters, 4 scenes,
-    /// 33 levels and 24 challenges.
-    /// </summary>
-    public static int[] arrowHasBought = new int[8];
-    public static bool[] arrowLock = new bool[8];
-    public static bool[] gongLock = new bool[6];
-    public static bool[] JueSeLock = new bool[2];
-    public static bool[] sceneLock = new bool[4];
-    public static bool[] level_Lock = new bool[33];
-    public static bool[] LevelPassed = new bool[33];
-    public static int[] LevelStarCount = new int[33];
-    public static bool[] MedalScore = new bool[33];
-    public static int[] Record = new int[33];
+    public static int[] arrowHasBought = new int[ArrowHasBoughtCount];
+    public static bool[] arrowLock = new bool[ArrowHasBoughtCount];
+    public static bool[] gongLock = new bool[GongCount];
+    public static bool[] JueSeLock = new bool[JueSeCount];
+    public static bool[] sceneLock = new bool[SceneCount];
+    public static bool[] level_Lock = new bool[LevelCount];
+    public static bool[] LevelPassed = new bool[LevelPassedCount];
+    public static int[] LevelStarCount = new int[LevelStar_Count];
+    public static bool[] MedalScore = new bool[MedalScore_Count];
+    public static int[] Record = new int[Record_Count];
     public static bool is_Tutorial = false;
     public static int whichLevel = 0;
     public static bool isBonusLevel = false;
@@ -299,7 +295,7 @@ public class GameDate
     public static ArrayList scene_04 = new ArrayList();
     public static ArrayList ModelPos_scene04 = new ArrayList();
     public static int ChallengeModeArrowCount = 5;
-    public static bool[] ChallengeModeLock = new bool[24];
+    public static bool[] ChallengeModeLock = new bool[ChallengeModeLockCount];
     public static ArrayList ChallengeModeModelPos = new ArrayList();
     public static int ChallengeScoreModeArrowCount = 10;
     public static float ChallengeScoreModeScore = 0f;
@@ -2141,7 +2137,7 @@ public class GameDate
     {
         // Out-of-range values wrap unevenly: below 0 goes to 4, and 24 or above goes to 0.
         value = value <= -1 ? 4 : value;
-        value = value >= 24 ? 0 : value;
+        value = value >= ChallengeModeLockCount ? 0 : value;
         ChallengeModeLevel = value;
         PlayerPrefs.SetInt(ChallengeModeLevel_Name, value);
         return ChallengeModeLevel;

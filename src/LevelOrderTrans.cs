@@ -36,7 +36,7 @@ public class LevelOrderTrans : MonoBehaviour
     public static int NormalLevelGetNextLevel(int currentNormalLevel)
     {
         // Only levels 1 to 33 are accepted, otherwise -1.
-        if (currentNormalLevel < 1 || currentNormalLevel > 33)
+        if (currentNormalLevel < 1 || currentNormalLevel > GameDate.LevelCount)
         {
             Debug.Log("wrong input");
             return -1;

@@ -27,7 +27,7 @@ public class PassLevel_nextLevelBtn : MonoBehaviour {
 	void Update ()
 	{
 	    // Checked every frame, so it also catches the level changing while the button is shown.
-	    if(isEnableState && GameDate.whichLevel == 33)
+	    if(isEnableState && GameDate.whichLevel == GameDate.LevelCount)
 		{
 			gameObject.SetActive(false);
 		}

@@ -415,8 +415,8 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 
 	private void FindAllBowsGameObject()
 	{
-		allBowsGameObject = new GameObject[6];
-		for(int i = 0;i < 6;i++) 
+		allBowsGameObject = new GameObject[GameDate.GongCount];
+		for(int i = 0;i < GameDate.GongCount;i++) 
 		{
 			// The prefab must contain Root_M/gong/gong1 to gong6 and Root_M/jian/jian1 to jian8.
 			// Find returns null for a missing path, and reading .gameObject from it throws.
@@ -429,8 +429,8 @@ public class PlayerAnimationCtroller : MonoBehaviour {
 
 	private void FindAllArrowsGameObject()
 	{
-		allArrowGameObjects = new GameObject[8];
-		for(int i = 0;i < 8;i++) 
+		allArrowGameObjects = new GameObject[GameDate.ArrowHasBoughtCount];
+		for(int i = 0;i < GameDate.ArrowHasBoughtCount;i++) 
 		{
 			allArrowGameObjects[i] = player.transform.Find("Root_M/jian/" +
 						"jian"+(i + 1)).gameObject;

@@ -3897,7 +3897,7 @@ public class UIController : MonoBehaviour {
     {
         // Unlocking stops at level 24 as the last one to unlock. A win at level 24 or higher
         // unlocks nothing further.
-        if (GameDate.ChallengeModeLevel < 24)
+        if (GameDate.ChallengeModeLevel < GameDate.ChallengeModeLockCount)
         {
             GameDate.unLockChallengeModeLock(GameDate.ChallengeModeLevel + 1);
         }
