@@ -477,7 +477,7 @@ public class UIController : MonoBehaviour {
             {
                 // The tutorial's first step is shown on the first play of challenge score mode and
                 // two-player mode. Normal levels show it only after the mission panel is closed,
-                // at line 1619.
+                // in mission_offsetHide.
                 if (gameCtrl.flag_challengeScoreModeOn || gameCtrl.flag_TwoPlayerModeOn)
                 {
                     if (GameDate.firstPlay)
@@ -889,7 +889,7 @@ public class UIController : MonoBehaviour {
 					}
 					// Timer bar fraction is timeToShoot × 0.1, where 10 seconds gives the full
 					// bar. Example: 4.2 s left gives a uvRect width of 0.42 and an x scale of 335
-					// × 0.42 = 140.7. After the countdown reaches zero, the 0 written at line 840
+					// × 0.42 = 140.7. After the countdown reaches zero, the 0 written above
 					// collapses the bar.
 					timeCountTex.uvRect = new Rect(0,0,timeToShoot * 0.1f * 10 / 10,1);
 					timeCountTex.transform.localScale = new Vector3(335f*timeToShoot * 0.1f*10/10,15f,0);
